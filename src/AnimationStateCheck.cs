@@ -32,8 +32,6 @@ public class AnimationStateCheck : StateMachineBehaviour {
 		}
 		AnimatorClipInfo clipInfo = clipInfos [0];
 
-		// Looks up the key "<clip name>_finish". This works only when the Animation情報 trigger name
-		// equals the clip name, because its key is built as トリガー名_イベント名.
 		animator.GetComponent<GameAnimatorBridge> ().onCallbackアニメーションRaw ("finish" , clipInfo.clip.name );
 		checking = false;
 	}

@@ -111,7 +111,7 @@ public class Stage7:MonoBehaviour {
 			// The buttons stay off after a correct entry, so the lock cannot be entered again
 			// while the clear sequence plays.
 			yield return new WaitForSeconds (1.5f);
-			基礎.onTap閉じるボタン();
+			基礎.onTap閉じるボタン(null);
 			yield return new WaitForSeconds (1f);
 			基礎.セリフセット("st7＿扉のロック順番正解『25245314』");
 			yield return new WaitForSeconds (1.5f);

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.UI;
-using KoganeUnityLib;
 using com.galreno;
 using com.galreno.adv;
 
@@ -97,6 +96,16 @@ public class Stage8Controller : MonoBehaviour
 		SceneObject.Find("移動_sat2_sok2_2").onClick(onTap移動_sat2_sok2);
 		
 		SceneObject.Find("移動_sok2_cry2").onClick(onTap移動_sok2_cry2);
+		
+		SceneObject.Find("移動_cry2_sok2").onClick(onTap移動_cry2_sok2);
+		
+		SceneObject.Find("cry2_模様1_透明").onClick(onTapcry2_模様1_透明);
+		
+		SceneObject.Find("cry2_模様2_透明").onClick(onTapcry2_模様2_透明);
+		
+		SceneObject.Find("cry1_模様3_透明").onClick(onTapcry1_模様3_透明);
+		
+		SceneObject.Find("cry1_模様4_透明").onClick(onTapcry1_模様4_透明);
 		
 		SceneObject.Find("kit_共通_ぶた").onClick(onTapkit_共通_ぶた);
 		

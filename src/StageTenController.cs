@@ -4,7 +4,7 @@ using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.UI;
 
-using com.galreno.GameEnv;
+using com.galreno;
 using com.galreno.adv;
 
 
@@ -70,9 +70,7 @@ public class StageTenController : MonoBehaviour
 	};
 
 	public void setup() {
-		// The stored stage value is "9" while clear notification uses "10"; keep both as they are,
-		// since other scenes read them.
-		GameStat.set値("ステージ","9");
+		GameStat.set値("ステージ","10");
 
 		基礎.Views.set順序(gameview順序1);// ゲーム画面viewリストセット
 		基礎.Views.show("hal2", false); // スタートのviews

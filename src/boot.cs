@@ -11,7 +11,6 @@ using com.galreno;
 using com.galreno.ad;
 using com.galreno.adv;
 using com.galreno.adv.ui;
-using com.galreno.achievement;
 
 public class boot : MonoBehaviour
 {

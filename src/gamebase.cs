@@ -11,7 +11,6 @@ using com.galreno;
 using com.galreno.ad;
 using com.galreno.adv;
 using com.galreno.adv.ui;
-using com.galreno.achievement;
 
 public class gamebase : MonoBehaviour
 {
@@ -90,10 +89,12 @@ public class gamebase : MonoBehaviour
 		UpViews.onShow = onShowアップ画面;
 		itembox = ItemBox.Find ("アイテムボックス");
 		itembox.onShowCall (onShowCallアイテムボックス);
+		commonItems.instance.アイテム初期設定 (this);
 		SceneObject.Find ("右ボタン").onClick (onTap右ボタン);
 		SceneObject.Find ("左ボタン").onClick (onTap左ボタン);
 		SceneObject.Find ("閉じるボタン").onClick (onTap閉じるボタン);
 		SceneObject.Find ("MENUボタン").onClick (onTapMENUボタン);
+		SceneObject.Find ("DEBUGボタン").onClick (onTapDEBUGボタン);
 
 		// 広告の配置が画面下ギリギリにある端末も居たので、余白分だけ上に挙げてみる
 		int y = (int)(SceneObject.Find ("閉じるボタン").recttransform.anchoredPosition.y) + int.Parse (PlayerPrefs.GetString ("広告とボタンの余白", "0"));
@@ -204,7 +205,7 @@ public class gamebase : MonoBehaviour
 
 	public void ジョイント表示 ()
 	{
-		StartCoroutine (クリア状態通知 (GameStat.get値 ("")));           // 起動通知
+		StartCoroutine (クリア状態通知 (GameStat.get値 ("クリアステージ")));           // 起動通知
 
 		フッターヘッダー非表示 ();                 // 広告下だとShareボタンが押せない
 		front.ジョイント待ち画面表示 ();

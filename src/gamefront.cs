@@ -48,6 +48,7 @@ public class gamefront : MonoBehaviour {
         SceneObject.Find("Nextinジョイント").onClick(onTapNext);
         SceneObject.Find("リトライ").onClick(onTapリトライ);
         SceneObject.Find("howto閉じるボタン").onClick(onTaphowto閉じるボタン);
+        SceneObject.Find("遊び方ボタン").onClick(onTap遊び方ボタン);
 
     }
 

@@ -137,7 +137,7 @@ public class WebviewWithEasyMargin : MonoBehaviour
 		}
 		
 		obj.SetVisibility (true);
-		if(url!=null){
+		if(u!=null){
 			url = u;
 			 obj.LoadURL (url); 
 		}

@@ -3,9 +3,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using NendUnityPlugin.Common;
 using NendUnityPlugin.AD;
-using NendUnityPlugin.Platform;
-using NendUnityPlugin.Platform.Android;
-using NendUnityPlugin.Platform.IOS;
 
 namespace com.galreno.ad {
 	/// <summary>

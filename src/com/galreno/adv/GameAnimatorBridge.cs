@@ -153,7 +153,7 @@ namespace com.galreno.adv {
 
 		public string name{
 			get{
-				return this.トリガー名 + "_" + this.イベント名;
+				return this.clip名 + "_" + this.イベント名;
 			}
 		}
 		public int キュー数{

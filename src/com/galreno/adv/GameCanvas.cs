@@ -5,9 +5,6 @@ using UnityEngine.UI;
 
 using NendUnityPlugin.AD;
 using NendUnityPlugin.Common;
-using NendUnityPlugin.Platform;
-using NendUnityPlugin.Platform.Android;
-using NendUnityPlugin.Platform.IOS;
 namespace com.galreno.adv {
 	/// <summary>
 	/// キャンバス出力監修
