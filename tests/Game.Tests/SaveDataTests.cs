@@ -1,3 +1,7 @@
+using System;
+using System.Collections;
+using System.IO;
+using System.Runtime.Serialization.Formatters.Binary;
 using com.galreno.adv;
 using UnityEngine;
 using Xunit;
@@ -15,6 +19,21 @@ public class SaveDataTests
 				new GameObject ("GameEnv").AddComponent<GameStat> ();
 				Assert.Equal ("3", GameStat.get値 ("クリアステージ"));
 			}
+		}
+	}
+
+	[Fact]
+	public void Saved_data_of_a_type_the_binder_does_not_allow_is_refused_on_load ()
+	{
+		using (var game = new Game (withServer: false)) {
+			var bytes = new MemoryStream ();
+			new BinaryFormatter ().Serialize (bytes, new Hashtable { { "クリアステージ", "3" } });
+			PlayerPrefs.SetString ("galrenodata_0", Convert.ToBase64String (bytes.ToArray ()));
+
+			new GameObject ("GameEnv").AddComponent<GameStat> ();
+			game.Settle ();
+			Assert.True (game.Logged ("[error] SerializationException: 許可されていない型です: System.Collections.Hashtable"));
+			Assert.Null (GameStat.get値 ("クリアステージ"));
 		}
 	}
 }

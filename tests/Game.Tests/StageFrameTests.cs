@@ -1,0 +1,67 @@
+using com.galreno.adv;
+using UnityEngine;
+using Xunit;
+
+public class StageFrameTests
+{
+	[Fact]
+	public void Dialogue_types_three_characters_a_frame_pages_to_the_last_line_and_closes ()
+	{
+		using (var game = new Game ().Play ("st5")) {
+			// advdata.xml has one line per event; a second line makes this block one that pages.
+			kyakuhonManager.get脚本情報 ("st5書斎1の本棚をタップ").setセリフ ("二行目");
+
+			Assert.True (Engine.Tap ("lib1_本棚_透明"));
+			Engine.Step ();
+			Assert.Equal ("ステー", Game.Text ("セリフテキスト"));
+			Engine.Step ();
+			Assert.Equal ("ステージ5：", Game.Text ("セリフテキスト"));
+			game.Settle ();
+			Assert.Equal ("ステージ5：書斎1の本棚をタップ", Game.Text ("セリフテキスト"));
+			Assert.True (Game.Obj ("セリフ送りボタン").getアクティブ ());
+			Assert.False (Game.Obj ("セリフ閉じるボタン").getアクティブ ());
+
+			game.Tap ("セリフ送りボタン");
+			Assert.Equal ("二行目", Game.Text ("セリフテキスト"));
+			Assert.True (Game.Obj ("セリフ閉じるボタン").getアクティブ ());
+			Assert.False (Game.Obj ("セリフ送りボタン").getアクティブ ());
+
+			game.Tap ("セリフ閉じるボタン");
+			Assert.False (Game.Obj ("セリフ").get表示可 ());
+			Assert.False (Game.Obj ("セリフ閉じるボタン").getアクティブ ());
+		}
+	}
+
+	[Fact]
+	public void Arrows_move_within_the_room_order_and_close_returns_to_the_close_up_below ()
+	{
+		using (var game = new Game ().Play ("st5")) {
+			Game.Panels ("Views", "lib1", "lib2");
+			Game.Panels ("UpViews", "lib1_shelf", "lib1_book");
+
+			game.Tap ("右ボタン");
+			Assert.True (Game.Showing ("lib2"));
+			Assert.False (Game.Obj ("右ボタン").getアクティブ ());
+			game.Tap ("左ボタン");
+			Assert.True (Game.Showing ("lib1"));
+			Assert.False (Game.Showing ("lib2"));
+
+			game.Tap ("lib1_本棚_透明", "lib1_shelf_透明");
+			Assert.True (Game.Showing ("lib1_book"));
+			Assert.False (Game.Showing ("lib1_shelf"));
+			Assert.False (Game.Obj ("右ボタン").getアクティブ ());
+			game.Tap ("閉じるボタン");
+			Assert.True (Game.Showing ("lib1_shelf"));
+			Assert.False (Game.Showing ("lib1_book"));
+			game.Tap ("閉じるボタン");
+			Assert.False (Game.Showing ("lib1_shelf"));
+			Assert.True (Game.Showing ("lib1"));
+			Assert.True (Game.Obj ("右ボタン").getアクティブ ());
+			Assert.False (Game.Obj ("左ボタン").getアクティブ ());
+
+			// Stage 5 hides the arrow that would wrap; the handler behind it wraps to the order's end.
+			Object.FindObjectOfType<gamebase> ().onTap左ボタン (null);
+			Assert.True (Game.Showing ("lib2"));
+		}
+	}
+}
