@@ -26,7 +26,7 @@ namespace UnityEngine
 		static Scene active;
 		static Scene context;
 		static int nextHandle = 1;
-		static string tapName;
+		static UI.Button tapped;
 
 		internal static readonly Scene DontDestroyScene = new Scene (-1, -1, "DontDestroyOnLoad");
 
@@ -48,7 +48,7 @@ namespace UnityEngine
 			active = context = default (Scene);
 			frameCount = 0;
 			time = 0;
-			tapName = null;
+			tapped = null;
 			mouseDown = false;
 			Application.targetFrameRate = -1;
 			PlayerPrefs.Forget ();
@@ -57,7 +57,13 @@ namespace UnityEngine
 		/// <summary>Registers a scene's builder; the order of registration is the build index.</summary>
 		public static void RegisterScene (string name, Action build)
 		{
-			builders.Add (new KeyValuePair<string, Action> (name, build));
+			builders.Add (new KeyValuePair<string, Action> (LastSegment (name), build));
+		}
+
+		/// <summary>A scene name matches by its last path segment ("MyGameAsset/Scene/gameenv" is "gameenv").</summary>
+		static string LastSegment (string name)
+		{
+			return name.Split ('/').Last ();
 		}
 
 		public static void ClearScenes ()
@@ -100,7 +106,13 @@ namespace UnityEngine
 
 		internal static IEnumerable<GameObject> LiveObjects ()
 		{
-			return objects.Where (o => !o.destroyed).ToList ();
+			return objects.ToList ();
+		}
+
+		/// <summary>The first active object of that name, or null.</summary>
+		internal static GameObject FindActive (string name)
+		{
+			return objects.FirstOrDefault (o => o.activeInHierarchy && o.name == name);
 		}
 
 		internal static Scene ContextScene ()
@@ -143,6 +155,7 @@ namespace UnityEngine
 			foreach (Transform child in go.transform.children.ToList ()) DestroyNow (child.gameObject);
 			foreach (Component c in go.components) c.destroyed = true;
 			go.destroyed = true;
+			objects.Remove (go);
 			if (go.transform.parent != null) go.transform.parent.children.Remove (go.transform);
 		}
 
@@ -261,8 +274,8 @@ namespace UnityEngine
 
 		static int BuildIndex (string name)
 		{
-			string wanted = name.Split ('/').Last ();
-			return builders.FindIndex (b => b.Key.Split ('/').Last () == wanted);
+			string wanted = LastSegment (name);
+			return builders.FindIndex (b => b.Key == wanted);
 		}
 
 		internal static AsyncOperation LoadScene (string name, LoadSceneMode mode)
@@ -287,7 +300,7 @@ namespace UnityEngine
 					foreach (GameObject go in RootObjects ().Where (g => g.scene.handle != DontDestroyScene.handle)) DestroyNow (go);
 					scenes.Clear ();
 				}
-				var scene = new Scene (nextHandle++, index, builders [index].Key.Split ('/').Last ());
+				var scene = new Scene (nextHandle++, index, builders [index].Key);
 				scenes.Add (scene);
 				if (mode == LoadSceneMode.Single || !active.IsValid ()) active = scene;
 				Print ("[scene] " + scene.name + " loaded" + (mode == LoadSceneMode.Additive ? " (additive)" : string.Empty));
@@ -305,7 +318,7 @@ namespace UnityEngine
 
 		internal static bool UnloadScene (string name)
 		{
-			string wanted = name.Split ('/').Last ();
+			string wanted = LastSegment (name);
 			Scene scene = scenes.FirstOrDefault (s => s.name == wanted);
 			if (!scene.IsValid ()) return false;
 			foreach (GameObject go in RootObjects ().Where (g => g.scene.handle == scene.handle)) DestroyNow (go);
@@ -321,7 +334,7 @@ namespace UnityEngine
 
 		static List<GameObject> RootObjects ()
 		{
-			return objects.Where (o => !o.destroyed && o.transform.parent == null).ToList ();
+			return objects.Where (o => o.transform.parent == null).ToList ();
 		}
 
 		// ---- input from the host ----
@@ -333,12 +346,12 @@ namespace UnityEngine
 		/// </summary>
 		public static bool Tap (string name)
 		{
-			GameObject go = LiveObjects ().FirstOrDefault (o => o.activeInHierarchy && o.name == name);
+			GameObject go = FindActive (name);
 			if (go == null) return false;
 			var button = (UI.Button)go.Own (typeof (UI.Button));
 			var graphic = (UI.Graphic)go.Own (typeof (UI.Graphic));
 			if (button == null || !button.enabled || (graphic != null && !graphic.raycastTarget)) return false;
-			tapName = name;
+			tapped = button;
 			Step ();
 			return true;
 		}
@@ -368,12 +381,11 @@ namespace UnityEngine
 				Call (b, "Start");
 			}
 
-			mouseDown = tapName != null;
-			if (tapName != null) {
-				GameObject go = LiveObjects ().FirstOrDefault (o => o.activeInHierarchy && o.name == tapName);
-				tapName = null;
-				var button = go == null ? null : (UI.Button)go.Own (typeof (UI.Button));
-				if (button != null) Guard (button, () => button.onClick.Invoke ());
+			mouseDown = tapped != null;
+			if (tapped != null) {
+				UI.Button button = tapped;
+				tapped = null;
+				Guard (button, () => button.onClick.Invoke ());
 			}
 
 			foreach (MonoBehaviour b in Live ().Where (x => x.started)) Call (b, "Update");
@@ -406,7 +418,7 @@ namespace UnityEngine
 
 		/// <summary>True while a scene load, a coroutine, a timer or a tap is still to run.</summary>
 		public static bool Busy {
-			get { return loads.Count > 0 || coroutines.Count > 0 || timers.Count > 0 || tapName != null; }
+			get { return loads.Count > 0 || coroutines.Count > 0 || timers.Count > 0 || tapped != null; }
 		}
 
 		/// <summary>Runs frames for that many simulated seconds.</summary>

@@ -171,10 +171,7 @@ namespace UnityEngine
 		/// </summary>
 		public static GameObject Find (string name)
 		{
-			foreach (GameObject go in Engine.LiveObjects ()) {
-				if (go.activeInHierarchy && go.name == name) return go;
-			}
-			return new GameObject (name) { placeholder = true };
+			return Engine.FindActive (name) ?? new GameObject (name) { placeholder = true };
 		}
 	}
 
