@@ -1,6 +1,7 @@
 // The host's part, a console program: loads the boot scene, then reads typed lines
 // (`tap NAME`, `wait SECONDS`, `pause`, `resume`, `quit`). After each it runs frames until the game
-// settles and prints the log, the scenes loaded and each Text whose content changed.
+// settles and prints the log, the scenes loaded, each Text whose content changed, the panels that
+// came on screen and the item box's cells (newest first) when they change.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -8,11 +9,15 @@ using System.Linq;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
+using com.galreno.adv;
+using com.galreno.adv.ui;
 
 public static class Program
 {
 	static readonly Dictionary<Text, string> shown = new Dictionary<Text, string> ();
+	static readonly HashSet<GameView> onScreen = new HashSet<GameView> ();
 	static string scenes = string.Empty;
+	static string items = string.Empty;
 
 	public static void Main ()
 	{
@@ -64,6 +69,16 @@ public static class Program
 			if (before == null && t.text.Length == 0) continue;
 			shown [t] = t.text;
 			Console.WriteLine ("  [text] " + t.name + ": " + t.text.Replace ("\n", "\\n"));
+		}
+		foreach (GameView v in Engine.Components<GameView> ()) {
+			Vector2 p = v.GetComponent<RectTransform> ().anchoredPosition;
+			if (p.x != 0 || p.y != 0) onScreen.Remove (v);
+			else if (onScreen.Add (v)) Console.WriteLine ("  [view] " + v.name);
+		}
+		foreach (ItemBox box in Engine.Components<ItemBox> ()) {
+			string held = string.Join (", ", box.boxCells.Select (c => c.アイテム名).Where (n => n != string.Empty));
+			if (held != items) Console.WriteLine ("  [items] " + held);
+			items = held;
 		}
 	}
 }

@@ -30,6 +30,9 @@ namespace UnityEngine
 
 		internal static readonly Scene DontDestroyScene = new Scene (-1, -1, "DontDestroyOnLoad");
 
+		/// <summary>Set by the host: whether an object is on screen, where a tap can reach it.</summary>
+		public static Func<GameObject, bool> OnScreen = go => true;
+
 		public static int frameCount { get; private set; }
 		public static float time { get; private set; }
 		internal static bool mouseDown;
@@ -342,12 +345,12 @@ namespace UnityEngine
 		/// <summary>
 		/// Queues a tap on the active object of that name for the next frame: its Button.onClick runs
 		/// when the Button is enabled and its Graphic, if any, is a raycast target. False when there
-		/// is no such object or it does not take taps.
+		/// is no such object on screen or it does not take taps.
 		/// </summary>
 		public static bool Tap (string name)
 		{
 			GameObject go = FindActive (name);
-			if (go == null) return false;
+			if (go == null || !OnScreen (go)) return false;
 			var button = (UI.Button)go.Own (typeof (UI.Button));
 			var graphic = (UI.Graphic)go.Own (typeof (UI.Graphic));
 			if (button == null || !button.enabled || (graphic != null && !graphic.raycastTarget)) return false;

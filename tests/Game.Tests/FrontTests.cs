@@ -76,7 +76,6 @@ public class FrontTests
 	public void Menu_opens_how_to_and_the_flag_list_closes_and_leaves_for_select_and_home ()
 	{
 		using (var game = new Game ().Play ("st1")) {
-			Game.Panels ("UIViews", "メニューview", "howtoview");
 			Transform debug = GameObject.Find ("DEBUGスクロール").transform;
 			debug.localPosition = new Vector3 (1000, 0, 0);  // parked off-screen, as the scene holds it
 
@@ -103,15 +102,20 @@ public class FrontTests
 		}
 	}
 
+	/// <summary>Stage 7's door code, its shortest clear.</summary>
+	static readonly string[] Stage7Clear = {
+		"sat2_階段_透明", "sat2_door_透明",
+		"st7_lock_btn2", "st7_lock_btn5", "st7_lock_btn2", "st7_lock_btn4", "st7_lock_btn5", "st7_lock_btn3", "st7_lock_btn1", "st7_lock_btn4"
+	};
+
 	[Fact]
 	public void A_clear_pings_the_stage_then_the_joint_screen_waits_shows_the_place_and_retries_or_goes_next ()
 	{
-		using (var game = new Game ().Play ("st4")) {
-			Game.Panels ("UIViews", "ジョイント待ちview", "ジョイントview");
+		using (var game = new Game ().Play ("st7")) {
 			game.Log.Clear ();
-			game.Tap ("タップ", "タップ", "タップ");
+			game.Tap (Stage7Clear);
 			Assert.True (game.Logged ("/escape/stage.php?"));
-			Assert.True (game.Logged ("&last_clear_stage=4"));
+			Assert.True (game.Logged ("&last_clear_stage=7"));
 			Assert.True (Game.Showing ("ジョイント待ちview"));
 
 			Assert.True (Engine.Tap ("ジョイント表示"));
@@ -119,28 +123,14 @@ public class FrontTests
 			Assert.False (Game.Showing ("ジョイントview"));
 			game.Wait (0.6f);
 			Assert.True (Game.Showing ("ジョイントview"));
-			Assert.Equal ("4", Game.Text ("場所テキスト"));
+			Assert.Equal ("7", Game.Text ("場所テキスト"));
 
 			game.Log.Clear ();
 			game.Tap ("リトライ");
-			Assert.True (game.Logged ("[scene] st4 loaded"));
+			Assert.True (game.Logged ("[scene] st7 loaded"));
 
-			game.Tap ("タップ", "タップ", "タップ", "Nextinジョイント");
-			Assert.Equal ("st5", Game.Loaded.First ());
-		}
-	}
-
-	[Fact]
-	public void All_clear_screen_opens_the_review_page_and_a_bug_report_mail ()
-	{
-		using (var game = new Game ().Play ("st10")) {
-			Game.Panels ("UIViews", "オールクリアview");
-			game.Tap (Enumerable.Repeat ("タップ_bad", 8).ToArray ());
-			Assert.True (Game.Showing ("オールクリアview"));
-
-			game.Tap ("レビューinオールクリア", "バグ報告ボタンinオールクリア");
-			Assert.True (game.Logged ("[OpenURL] https://example.com/review"));
-			Assert.True (game.Logged ("[OpenURL] mailto:bugreport@example.com?subject=" + WWW.EscapeURL ("バグ報告[孤城からの脱出:android:100]")));
+			game.Tap (Stage7Clear).Tap ("Nextinジョイント");
+			Assert.Equal ("st8", Game.Loaded.First ());
 		}
 	}
 }

@@ -90,19 +90,7 @@ public sealed class Game : IDisposable
 		return GameObject.Find (name).GetComponentInChildren<Text> ().text;
 	}
 
-	/// <summary>Builds GameView panels under the GameViews of that name, parked off-screen as a scene parks them.</summary>
-	public static void Panels (string views, params string[] names)
-	{
-		Transform parent = GameViews.Find (views).transform;
-		foreach (string name in names) {
-			var go = new GameObject (name);
-			go.transform.SetParent (parent);
-			go.GetComponent<RectTransform> ().anchoredPosition = new Vector2 (2000, 0);
-			go.AddComponent<GameView> ();
-		}
-	}
-
-	/// <summary>True when the panel built by Panels is on screen.</summary>
+	/// <summary>True when the scene's panel of that name is on screen.</summary>
 	public static bool Showing (string panel)
 	{
 		Vector2 p = Engine.Components<GameView> ().First (v => v.name == panel).GetComponent<RectTransform> ().anchoredPosition;

@@ -50,7 +50,6 @@ public class AdTests
 	public void Banners_hide_for_the_menu_and_the_footer_swaps_while_a_close_up_is_open ()
 	{
 		using (var game = new Game ().Play ("st3")) {
-			Game.Panels ("UpViews", "sat1_cmm_box_top");
 			Assert.True (game.Logged (Header + "show") && game.Logged (Footer + "show"));
 
 			game.Log.Clear ();

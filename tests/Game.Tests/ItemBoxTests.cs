@@ -20,7 +20,6 @@ public class ItemBoxTests
 	public void Picks_go_first_a_second_tap_shows_the_close_up_and_using_one_closes_the_gap ()
 	{
 		using (var game = new Game ().Play ("st5")) {
-			Game.Panels ("UpViews", "アップ_tube_red");
 			ItemBox box = Object.FindObjectOfType<gamebase> ().itembox;
 
 			game.Tap ("lib1_table_memo", "lab2_tuble1");

@@ -8,21 +8,18 @@ public class StageFrameTests
 	public void Dialogue_types_three_characters_a_frame_pages_to_the_last_line_and_closes ()
 	{
 		using (var game = new Game ().Play ("st5")) {
-			// advdata.xml has one line per event; a second line makes this block one that pages.
-			kyakuhonManager.get脚本情報 ("st5書斎1の本棚をタップ").setセリフ ("二行目");
+			// The stage opens with its two-line 開始 dialogue.
+			Assert.Equal ("ステージ5：開始", Game.Text ("セリフテキスト"));
+			Assert.True (Game.Obj ("セリフ送りボタン").getアクティブ ());
+			Assert.False (Game.Obj ("セリフ閉じるボタン").getアクティブ ());
 
-			Assert.True (Engine.Tap ("lib1_本棚_透明"));
+			Assert.True (Engine.Tap ("セリフ送りボタン"));
 			Engine.Step ();
 			Assert.Equal ("ステー", Game.Text ("セリフテキスト"));
 			Engine.Step ();
 			Assert.Equal ("ステージ5：", Game.Text ("セリフテキスト"));
 			game.Settle ();
-			Assert.Equal ("ステージ5：書斎1の本棚をタップ", Game.Text ("セリフテキスト"));
-			Assert.True (Game.Obj ("セリフ送りボタン").getアクティブ ());
-			Assert.False (Game.Obj ("セリフ閉じるボタン").getアクティブ ());
-
-			game.Tap ("セリフ送りボタン");
-			Assert.Equal ("二行目", Game.Text ("セリフテキスト"));
+			Assert.Equal ("ステージ5：開始（続き）", Game.Text ("セリフテキスト"));
 			Assert.True (Game.Obj ("セリフ閉じるボタン").getアクティブ ());
 			Assert.False (Game.Obj ("セリフ送りボタン").getアクティブ ());
 
@@ -36,9 +33,6 @@ public class StageFrameTests
 	public void Arrows_move_within_the_room_order_and_close_returns_to_the_close_up_below ()
 	{
 		using (var game = new Game ().Play ("st5")) {
-			Game.Panels ("Views", "lib1", "lib2");
-			Game.Panels ("UpViews", "lib1_shelf", "lib1_book");
-
 			game.Tap ("右ボタン");
 			Assert.True (Game.Showing ("lib2"));
 			Assert.False (Game.Obj ("右ボタン").getアクティブ ());

@@ -1,5 +1,6 @@
 using com.galreno.adv;
 using com.galreno.adv.ui;
+using UnityEngine;
 using Xunit;
 
 // Job 5 for stages 1 to 5: each stage's solution, played with taps as its script checks it
@@ -22,10 +23,7 @@ public class StageOneToFiveTests
 	public void Stage1_fork_key_door_and_shield_lead_to_the_hole_and_the_clear ()
 	{
 		using (var game = new Game ().Play ("st1")) {
-			Game.Panels ("UIViews", "ジョイント待ちview");
-			foreach (string name in new[] { "移動_pri1_pri2", "st1_地下牢2_透明_穴", "pir2_hole_tate_穴" })
-				Game.Obj (name).setアクティブ (false);
-
+			Assert.False (Engine.Tap ("pir2_hole_tate_穴"), "the hole took a tap before the shield");
 			game.Tap ("st1_地下牢1_透明_fork", "pir1_plate_fork", "アイテム枠1", "st1_地下牢1_透明_扉", "pir1_door_透明");
 			Assert.Equal ("アップ_fork", FirstItem ());
 			Assert.False (Game.Obj ("移動_pri1_pri2").getアクティブ (), "the fork opened the door");
@@ -44,13 +42,6 @@ public class StageOneToFiveTests
 	public void Stage2_coffin_dial_2153_gives_the_scroll_and_door_code_15234154_clears_after_a_wrong_entry ()
 	{
 		using (var game = new Game ().Play ("st2")) {
-			Game.Panels ("UIViews", "ジョイント待ちview");
-			for (int dial = 1; dial <= 4; dial++)
-				for (int face = 1; face <= 5; face++)
-					Game.Obj ("ダイヤル0" + dial + "_" + face).set表示可 (false);
-			Game.Obj ("conffin_top").set表示可 (false);
-			Game.Obj ("conffin_top_open").setアクティブ (false);
-
 			// 2-1-5-2 is one turn short: the coffin stays shut.
 			game.Tap ("ダイヤル01_ボタン", "ダイヤル01_ボタン", "ダイヤル02_ボタン");
 			for (int i = 0; i < 5; i++) game.Tap ("ダイヤル03_ボタン");
@@ -77,9 +68,6 @@ public class StageOneToFiveTests
 	public void Stage3_box_code_21121212_after_a_wrong_entry_gives_the_rod_that_opens_the_door ()
 	{
 		using (var game = new Game ().Play ("st3")) {
-			Game.Panels ("UIViews", "ジョイント待ちview");
-			Game.Panels ("UpViews", "sok1_st3_box_open");
-
 			game.Tap ("st3_倉庫1_宝箱", "sok1_st3_透明", "st3_btn2", "st3_btn1", "st3_btn1", "st3_btn2", "st3_btn1", "st3_btn2", "st3_btn1", "st3_btn1").Wait (0.3f);
 			Assert.True (game.Logged ("[sound] false"));
 			Assert.False (Game.Showing ("sok1_st3_box_open"), "the box opened on 21121211");
@@ -99,11 +87,6 @@ public class StageOneToFiveTests
 	public void Stage4_coin_box_opens_on_the_third_coin_only_and_its_key_leads_to_the_clear ()
 	{
 		using (var game = new Game ().Play ("st4")) {
-			Game.Panels ("UIViews", "ジョイント待ちview");
-			Game.Panels ("UpViews", "cry1_box_open");
-			Game.Panels ("Views", "bg1");
-			Game.Obj ("hal1_vase_coin").setアクティブ (false);
-
 			game.Tap ("hal1_ツボ_透明", "hal1_vase_透明", "hal1_vase_coin", "hal1_シカ_透明", "hal1_shika_coin");
 			game.Tap ("hal1_テーブル_透明", "hal1_table_knife", "アイテム枠1", "sat1_cmm_box_透明").Wait (3);
 			Assert.Equal ("アップ_coin3", FirstItem ());
@@ -115,6 +98,7 @@ public class StageOneToFiveTests
 			game.Tap ("アイテム枠1", "cry1_box_coin_透明").Wait (3);
 			Assert.True (Game.Showing ("cry1_box_open"));
 
+			Assert.False (Engine.Tap ("タップ"), "the story page took a tap before the door opened");
 			game.Tap ("cry1_box_key", "hal1_ドア_透明", "hal1_door_透明", "アイテム枠1", "hal1_door_lock_透明").Wait (4);
 			Assert.True (Game.Showing ("bg1"));
 			game.Tap ("タップ", "タップ");
@@ -128,9 +112,6 @@ public class StageOneToFiveTests
 	public void Stage5_book_order_3214_after_a_wrong_order_opens_the_exit_that_clears ()
 	{
 		using (var game = new Game ().Play ("st5")) {
-			Game.Panels ("UIViews", "ジョイント待ちview");
-			Game.Obj ("lib1_exit_透明2").setアクティブ (false);
-
 			game.Tap ("lib1_本棚_透明", "lib1_shelf_透明", "book_tap3_透明", "book_tap2_透明", "book_tap1_透明", "book_tap3_透明").Wait (0.3f);
 			Assert.True (game.Logged ("[sound] false"));
 			Assert.False (Game.Obj ("lib1_exit_透明2").getアクティブ (), "the exit opened on 3213");

@@ -1,5 +1,6 @@
 using System.Linq;
 using com.galreno.adv;
+using UnityEngine;
 using Xunit;
 
 // Stages 6 to 10: each stage's solution, as its script checks it, ends in クリアステージ N and the
@@ -32,7 +33,6 @@ public class StageSixToTenTests
 	public void Stage6_door_dial_takes_7_left_6_right_after_reopening_resets_a_wrong_count ()
 	{
 		using (var game = new Game ().Play ("st6")) {
-			Game.Panels ("UIViews", "ジョイント待ちview");
 			game.Tap ("移動_tow_hal2", "hal2_ドア_透明", "hal2_door_透明");
 			game.Tap (Times (7, "hal2_door_btnL")).Tap (Times (5, "hal2_door_btnR")).Tap ("hal2_door_btnL");
 			Assert.Null (Cleared ());
@@ -51,7 +51,6 @@ public class StageSixToTenTests
 	public void Stage7_door_lock_resets_after_a_wrong_code_then_takes_25245314 ()
 	{
 		using (var game = new Game ().Play ("st7")) {
-			Game.Panels ("UIViews", "ジョイント待ちview");
 			game.Tap ("sat2_階段_透明", "sat2_door_透明");
 			game.Tap (Seq ("st7_lock_btn", 2, 5, 2, 4, 5, 3, 1, 5));
 			Assert.True (game.Logged ("[sound] false"));
@@ -69,7 +68,6 @@ public class StageSixToTenTests
 	public void Stage8_door_lock_opens_on_762_only_and_its_digits_wrap_from_9_to_0 ()
 	{
 		using (var game = new Game ().Play ("st8")) {
-			Game.Panels ("UIViews", "ジョイント待ちview");
 			game.Tap ("sok2_ドア_透明", "sok2_door_透明");
 			game.Tap (Times (3, "btn透明3")).Tap (Times (7, "btn透明1")).Tap (Times (6, "btn透明2"));
 			Assert.Equal ("763", Game.Text ("ST8_2入力テキスト1") + Game.Text ("ST8_2入力テキスト2") + Game.Text ("ST8_2入力テキスト3"));
@@ -87,8 +85,6 @@ public class StageSixToTenTests
 	public void Stage8_crypt_symbols_open_their_close_ups_and_cry2_leads_back_to_sok2 ()
 	{
 		using (var game = new Game ().Play ("st8")) {
-			Game.Panels ("Views", "sok2", "cry1", "cry2");
-			Game.Panels ("UpViews", "cry2_symbol1", "cry1_symbol4");
 			game.Tap ("移動_sok2_cry2", "cry2_模様1_透明");
 			Assert.True (Game.Showing ("cry2_symbol1"));
 
@@ -104,11 +100,6 @@ public class StageSixToTenTests
 	public void Stage9_bar_lock_opens_on_2431_only_then_the_sixth_story_tap_clears ()
 	{
 		using (var game = new Game ().Play ("st9")) {
-			Game.Panels ("UIViews", "ジョイント待ちview");
-			Game.Panels ("Views", "bg1");
-			for (int bar = 1; bar <= 4; bar++) {
-				for (int pos = 2; pos <= 4; pos++) Game.Obj ("pri3_lock_stick" + bar + "_" + pos).set表示可 (false);
-			}
 			game.Tap ("移動_cry2_pri3", "pri3_lock_透明");
 			game.Tap ("lock_up4", "lock_up1").Tap (Times (3, "lock_up2")).Tap (Times (2, "lock_up3"));
 			Assert.False (Game.Showing ("bg1"));
@@ -130,11 +121,6 @@ public class StageSixToTenTests
 	public void Stage10_true_ending_winch_both_deer_after_a_wrong_order_and_the_sword_ends_in_the_all_clear ()
 	{
 		using (var game = new Game ().Play ("st10")) {
-			Game.Panels ("UIViews", "オールクリアview");
-			Game.Panels ("Views", "bg_true", "bg_bad");
-			foreach (string hidden in new[] { "chand4", "hal4_sword2", "obj_hal3_chair2" }) Game.Obj (hidden).set表示可 (false);
-			foreach (string off in new[] { "hal4_sword", "hall3_handle_wall_透明2" }) Game.Obj (off).setアクティブ (false);
-
 			// The handle, the chair and the winch drop the chandelier.
 			game.Tap ("hal2_door_透明", "door_handle_透明", "hal3_椅子_透明", "hal3_透明_巻き上げ", "アイテム枠1", "hall3_handle_wall_透明1", "hall3_handle_wall_透明2");
 			Assert.True (Game.Obj ("chand4").get表示可 ());
@@ -163,6 +149,27 @@ public class StageSixToTenTests
 			Assert.Equal ("10", Cleared ());
 			Assert.Equal ("10", GameStat.get値 ("ステージ"));
 			Assert.True (Game.Showing ("オールクリアview"));
+		}
+	}
+
+	[Fact]
+	public void Stage10_bad_ending_leaving_without_the_sword_ends_in_the_all_clear_with_its_review_and_mail_links ()
+	{
+		using (var game = new Game ().Play ("st10")) {
+			game.Tap ("hal2_door_透明", "door_handle_透明", "hal3_椅子_透明", "hal3_透明_巻き上げ", "アイテム枠1", "hall3_handle_wall_透明1", "hall3_handle_wall_透明2");
+			game.Tap ("hal3_ドア_透明");
+			Assert.True (Game.Showing ("bg_bad"));
+			Assert.False (Game.Showing ("bg_true"));
+
+			game.Tap (Times (7, "タップ_bad"));
+			Assert.False (Game.Showing ("オールクリアview"));
+			game.Tap ("タップ_bad");
+			Assert.Equal ("10", Cleared ());
+			Assert.True (Game.Showing ("オールクリアview"));
+
+			game.Tap ("レビューinオールクリア", "バグ報告ボタンinオールクリア");
+			Assert.True (game.Logged ("[OpenURL] https://example.com/review"));
+			Assert.True (game.Logged ("[OpenURL] mailto:bugreport@example.com?subject=" + WWW.EscapeURL ("バグ報告[孤城からの脱出:android:100]")));
 		}
 	}
 }
