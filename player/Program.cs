@@ -71,8 +71,7 @@ public static class Program
 			Console.WriteLine ("  [text] " + t.name + ": " + t.text.Replace ("\n", "\\n"));
 		}
 		foreach (GameView v in Engine.Components<GameView> ()) {
-			Vector2 p = v.GetComponent<RectTransform> ().anchoredPosition;
-			if (p.x != 0 || p.y != 0) onScreen.Remove (v);
+			if (!Scenes.Showing (v)) onScreen.Remove (v);
 			else if (onScreen.Add (v)) Console.WriteLine ("  [view] " + v.name);
 		}
 		foreach (ItemBox box in Engine.Components<ItemBox> ()) {

@@ -196,10 +196,16 @@ public static class Scenes
 	static bool OnScreen (GameObject go)
 	{
 		for (Transform t = go.transform; t != null; t = t.parent) {
-			Vector2 p = t.GetComponent<RectTransform> ().anchoredPosition;
-			if (t.GetComponents<GameView> ().Length > 0 && (p.x != 0 || p.y != 0)) return false;
+			if (t.GetComponents<GameView> ().Any (v => !Showing (v))) return false;
 		}
 		return true;
+	}
+
+	/// <summary>True while the panel is on screen, where GameView.show puts it: at (0, 0).</summary>
+	public static bool Showing (GameView panel)
+	{
+		Vector2 p = panel.GetComponent<RectTransform> ().anchoredPosition;
+		return p.x == 0 && p.y == 0;
 	}
 
 	static void BuildGameEnv ()

@@ -93,8 +93,7 @@ public sealed class Game : IDisposable
 	/// <summary>True when the scene's panel of that name is on screen.</summary>
 	public static bool Showing (string panel)
 	{
-		Vector2 p = Engine.Components<GameView> ().First (v => v.name == panel).GetComponent<RectTransform> ().anchoredPosition;
-		return p.x == 0 && p.y == 0;
+		return Scenes.Showing (Engine.Components<GameView> ().First (v => v.name == panel));
 	}
 
 	public static IEnumerable<string> Loaded {
