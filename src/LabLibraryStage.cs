@@ -269,9 +269,10 @@ public class LabLibraryStage : MonoBehaviour
 		GameEnv.se再生("goto");
 		
 		基礎.セリフ閉じる();
-		// The counter is raised before the first yield. Quick repeated taps therefore each get
-		// their own slot, even while an earlier flash coroutine is still waiting.
+		// The counter is raised and the slot kept before the first yield. Quick repeated taps
+		// therefore each get their own slot, even while an earlier flash coroutine is still waiting.
 		st5入力テキスト0 += 1;
+		int 入力位置 = st5入力テキスト0;
 
 		//順番を記録
 
@@ -283,17 +284,17 @@ public class LabLibraryStage : MonoBehaviour
 		SceneObject.Find("book_tap1").set表示可(false, false);
 
 		//四冊目以正解判定
-		if (st5入力テキスト0 == 4)
+		if (入力位置 == 4)
 		{
 			
-			st5配列[st5入力テキスト0] = 1;
+			st5配列[入力位置] = 1;
 			StartCoroutine(st5入力成功());
 		}
 
 		//3冊以下
 		else
 		{
-			st5配列[st5入力テキスト0] = 1;
+			st5配列[入力位置] = 1;
 		}
 
 
@@ -305,6 +306,7 @@ public class LabLibraryStage : MonoBehaviour
 		
 		基礎.セリフ閉じる();
 		st5入力テキスト0 += 1;
+		int 入力位置 = st5入力テキスト0;
 
 		//順番を記録
 
@@ -316,17 +318,17 @@ public class LabLibraryStage : MonoBehaviour
 		SceneObject.Find("book_tap2").set表示可(false, false);
 
 		//四冊目以正解判定
-		if (st5入力テキスト0 == 4)
+		if (入力位置 == 4)
 		{
 			
-			st5配列[st5入力テキスト0] = 2;
+			st5配列[入力位置] = 2;
 			StartCoroutine(st5入力成功());
 		}
 
 		//3冊以下
 		else
 		{
-			st5配列[st5入力テキスト0] = 2;
+			st5配列[入力位置] = 2;
 		}
 
 
@@ -337,6 +339,7 @@ public class LabLibraryStage : MonoBehaviour
 		
 		基礎.セリフ閉じる();
 		st5入力テキスト0 += 1;
+		int 入力位置 = st5入力テキスト0;
 
 		//順番を記録
 
@@ -347,17 +350,17 @@ public class LabLibraryStage : MonoBehaviour
 		SceneObject.Find("book_tap3").set表示可(false, false);
 
 		//四冊目以正解判定
-		if (st5入力テキスト0 == 4)
+		if (入力位置 == 4)
 		{
 			
-			st5配列[st5入力テキスト0] = 3;
+			st5配列[入力位置] = 3;
 			StartCoroutine(st5入力成功());
 		}
 
 		//3冊以下
 		else
 		{
-			st5配列[st5入力テキスト0] = 3;
+			st5配列[入力位置] = 3;
 		}
 
 
@@ -368,6 +371,7 @@ public class LabLibraryStage : MonoBehaviour
 		
 		基礎.セリフ閉じる();
 		st5入力テキスト0 += 1;
+		int 入力位置 = st5入力テキスト0;
 
 		//順番を記録
 
@@ -378,17 +382,17 @@ public class LabLibraryStage : MonoBehaviour
 		SceneObject.Find("book_tap4").set表示可(false, false);
 
 		//四冊目以正解判定
-		if (st5入力テキスト0 == 4)
+		if (入力位置 == 4)
 		{
 
-			st5配列[st5入力テキスト0] = 4;
+			st5配列[入力位置] = 4;
 			StartCoroutine(st5入力成功());
 		}
 
 		//3冊以下
 		else
 		{
-			st5配列[st5入力テキスト0] = 4;
+			st5配列[入力位置] = 4;
 		}
 
 

@@ -423,9 +423,10 @@ public class Stage3Controller:MonoBehaviour
     { 
       GameEnv.se再生("push");
       基礎.セリフ閉じる();
-      // The counter is raised before the flash wait. A press that comes during the wait has
-      // already moved the counter on.
+      // The counter is raised and its slot kept before the flash wait, so a press that comes
+      // during the wait takes the next slot.
       st3入力テキスト0 = st3入力テキスト0 + 1;
+      int 入力位置 = st3入力テキスト0;
       yield return new WaitForSeconds(0.1f);
       SceneObject.Find("st3半透明1").set表示可(true,false);
       yield return new WaitForSeconds(0.1f);
@@ -433,15 +434,15 @@ public class Stage3Controller:MonoBehaviour
  
       // Both branches write the same value. The eighth press also starts the check, which reads
       // slots 1 to 8.
-      if (st3入力テキスト0 == 8)
+      if (入力位置 == 8)
       {
-        st3配列[st3入力テキスト0] = 1;
+        st3配列[入力位置] = 1;
         StartCoroutine(st3入力成功());
       }
 
       else
       {
-        st3配列[st3入力テキスト0] = 1;
+        st3配列[入力位置] = 1;
       }
     }
     public IEnumerator onTapst3_btn2(SceneObject me)
@@ -449,20 +450,21 @@ public class Stage3Controller:MonoBehaviour
       GameEnv.se再生("push");
       基礎.セリフ閉じる();
       st3入力テキスト0 = st3入力テキスト0 + 1;
+      int 入力位置 = st3入力テキスト0;
       yield return new WaitForSeconds(0.1f);
       SceneObject.Find("st3半透明2").set表示可(true,false);
       yield return new WaitForSeconds(0.1f);
       SceneObject.Find("st3半透明2").set表示可(false,false);
       
-      if (st3入力テキスト0 == 8)
+      if (入力位置 == 8)
       {
-        st3配列[st3入力テキスト0] = 2;
+        st3配列[入力位置] = 2;
         StartCoroutine(st3入力成功());
       }
 
       else
       {
-        st3配列[st3入力テキスト0] = 2;
+        st3配列[入力位置] = 2;
       }
     }
 

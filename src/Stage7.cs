@@ -143,22 +143,21 @@ public class Stage7:MonoBehaviour {
 	public IEnumerator onTapst7_lock_btn1(SceneObject me){
 		GameEnv.se再生 ("goto");
 		基礎.セリフ閉じる ();
-		// The counter is advanced before the 0.2 s waits, so a second tap during the flash already
-		// counts. Its slot number is taken after the waits, so two overlapping taps can both write
-		// to the latest slot and leave an earlier slot unchanged.
+		// The counter is advanced and its slot number kept before the 0.2 s waits, so a second tap
+		// during the flash already counts and each of two overlapping taps writes its own slot.
 		st7入力テキスト0 += 1;
+		int 入力位置 = st7入力テキスト0;
 		yield return new WaitForSeconds (0.2f);
 		SceneObject.Find("st7_半透明_btn1").set表示可(true,false);
 		yield return new WaitForSeconds (0.2f);
 		SceneObject.Find("st7_半透明_btn1").set表示可(false,false);
-		// The check starts only on the eighth tap. Past eight, the counter keeps rising and each
-		// tap writes one slot further along, and the check no longer runs. The array holds 100
-		// slots, so a hundredth tap without a reset would index past its end.
-		if (st7入力テキスト0 == 8) {
-			st7配列 [st7入力テキスト0] = 1;
+		// The check starts on the tap that took slot 8. A tap that lands before the check takes a
+		// later slot, which is never read, and the check then starts the count afresh.
+		if (入力位置 == 8) {
+			st7配列 [入力位置] = 1;
 			StartCoroutine (st7入力成功 ());
 		} else {
-			st7配列 [st7入力テキスト0] = 1;
+			st7配列 [入力位置] = 1;
 		}
 		yield break;
 	}
@@ -166,15 +165,16 @@ public class Stage7:MonoBehaviour {
 		GameEnv.se再生 ("goto");
 		基礎.セリフ閉じる ();
 		st7入力テキスト0 += 1;
+		int 入力位置 = st7入力テキスト0;
 		yield return new WaitForSeconds (0.2f);
 		SceneObject.Find("st7_半透明_btn2").set表示可(true,false);
 		yield return new WaitForSeconds (0.2f);
 		SceneObject.Find("st7_半透明_btn2").set表示可(false,false);
-		if (st7入力テキスト0 == 8) {
-			st7配列 [st7入力テキスト0] = 2;
+		if (入力位置 == 8) {
+			st7配列 [入力位置] = 2;
 			StartCoroutine (st7入力成功 ());
 		} else {
-			st7配列 [st7入力テキスト0] = 2;
+			st7配列 [入力位置] = 2;
 		}
 		yield break;
 	}
@@ -182,15 +182,16 @@ public class Stage7:MonoBehaviour {
 		GameEnv.se再生 ("goto");
 		基礎.セリフ閉じる ();
 		st7入力テキスト0 += 1;
+		int 入力位置 = st7入力テキスト0;
 		yield return new WaitForSeconds (0.2f);
 		SceneObject.Find("st7_半透明_btn3").set表示可(true,false);
 		yield return new WaitForSeconds (0.2f);
 		SceneObject.Find("st7_半透明_btn3").set表示可(false,false);
-		if (st7入力テキスト0 == 8) {
-			st7配列 [st7入力テキスト0] = 3;
+		if (入力位置 == 8) {
+			st7配列 [入力位置] = 3;
 			StartCoroutine (st7入力成功 ());
 		} else {
-			st7配列 [st7入力テキスト0] = 3;
+			st7配列 [入力位置] = 3;
 		}
 		yield break;
 	}
@@ -198,15 +199,16 @@ public class Stage7:MonoBehaviour {
 		GameEnv.se再生 ("goto");
 		基礎.セリフ閉じる ();
 		st7入力テキスト0 += 1;
+		int 入力位置 = st7入力テキスト0;
 		yield return new WaitForSeconds (0.2f);
 		SceneObject.Find("st7_半透明_btn4").set表示可(true,false);
 		yield return new WaitForSeconds (0.2f);
 		SceneObject.Find("st7_半透明_btn4").set表示可(false,false);
-		if (st7入力テキスト0 == 8) {
-			st7配列 [st7入力テキスト0] = 4;
+		if (入力位置 == 8) {
+			st7配列 [入力位置] = 4;
 			StartCoroutine (st7入力成功 ());
 		} else {
-			st7配列 [st7入力テキスト0] = 4;
+			st7配列 [入力位置] = 4;
 		}
 		yield break;
 	}
@@ -214,15 +216,16 @@ public class Stage7:MonoBehaviour {
 		GameEnv.se再生 ("goto");
 		基礎.セリフ閉じる ();
 		st7入力テキスト0 += 1;
+		int 入力位置 = st7入力テキスト0;
 		yield return new WaitForSeconds (0.2f);
 		SceneObject.Find("st7_半透明_btn5").set表示可(true,false);
 		yield return new WaitForSeconds (0.2f);
 		SceneObject.Find("st7_半透明_btn5").set表示可(false,false);
-		if (st7入力テキスト0 == 8) {
-			st7配列 [st7入力テキスト0] = 5;
+		if (入力位置 == 8) {
+			st7配列 [入力位置] = 5;
 			StartCoroutine (st7入力成功 ());
 		} else {
-			st7配列 [st7入力テキスト0] = 5;
+			st7配列 [入力位置] = 5;
 		}
 		yield break;
 	}

@@ -198,8 +198,6 @@ public class Stage9Controller : MonoBehaviour {
 		// and bar 4 shows 1. Every bar press starts this coroutine, and when the check fails it
 		// ends without doing anything.
 		if(SceneObject.Find("pri3_lock_stick1_2").get表示可() && SceneObject.Find("pri3_lock_stick2_4").get表示可() && SceneObject.Find("pri3_lock_stick3_3").get表示可() && SceneObject.Find("pri3_lock_stick4_1").get表示可()){
-			// Pausing here lets the player see the final bar position before the arrows disappear.
-			yield return new WaitForSeconds(1.0f);
 			//ロックと棒の光りを消す
 			SceneObject.Find("lock_up1").setアクティブ(false);
 			// Hiding all eight arrow buttons stops further presses from moving a bar or starting
@@ -211,6 +209,8 @@ public class Stage9Controller : MonoBehaviour {
 			SceneObject.Find("lock_dwon2").setアクティブ(false);
 			SceneObject.Find("lock_dwon3").setアクティブ(false);
 			SceneObject.Find("lock_dwon4").setアクティブ(false);
+			// Pausing here lets the player see the final bar position.
+			yield return new WaitForSeconds(1.0f);
 			//棒の色変え
 			yield return new WaitForSeconds(0.3f);
 			// The bar images flash in three steps, 0.2 seconds apart, then the last one is hidden.

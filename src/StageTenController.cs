@@ -523,25 +523,26 @@ public class StageTenController : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Each antler tap advances the counter before the 0.4s press animation and records its value
-	/// after it. Taps during that wait raise the counter, so a fast double tap can skip a slot or
-	/// overshoot 7. The 7th tap starts the check.
+	/// Each antler tap advances the counter and keeps its slot before the 0.4s press animation,
+	/// and records its value in that slot after it, so fast taps each keep their own slot. The tap
+	/// that took slot 7 starts the check.
 	/// </summary>
 	public IEnumerator onTap右鹿_tuno左(SceneObject me) {
 		基礎.セリフ閉じる();
 		GameEnv.se再生("push");
 		st10_右入力テキスト0 = st10_右入力テキスト0 + 1;
+		int 入力位置 = st10_右入力テキスト0;
 		yield return new WaitForSeconds(0.1f);
 		SceneObject.Find("hall4_deer_r_tuno_l2").set表示可(true, false);
 		SceneObject.Find("hall4_deer_r_tuno_l").set表示可(false, false);
 		yield return new WaitForSeconds(0.3f);
 		SceneObject.Find("hall4_deer_r_tuno_l2").set表示可(false, false);
 		SceneObject.Find("hall4_deer_r_tuno_l").set表示可(true, false);
-		if (st10_右入力テキスト0 == 7) {
-			st10_右配列[st10_右入力テキスト0] = 1;
+		if (入力位置 == 7) {
+			st10_右配列[入力位置] = 1;
 			StartCoroutine(st10_右入力成功());
 		}else {
-			st10_右配列[st10_右入力テキスト0] = 1;
+			st10_右配列[入力位置] = 1;
 		}
 	}
 
@@ -549,17 +550,18 @@ public class StageTenController : MonoBehaviour
 		基礎.セリフ閉じる();
 		GameEnv.se再生("push");
 		st10_右入力テキスト0 = st10_右入力テキスト0 + 1;
+		int 入力位置 = st10_右入力テキスト0;
 		yield return new WaitForSeconds(0.1f);
 		SceneObject.Find("hall4_deer_r_tuno_r2").set表示可(true, false);
 		SceneObject.Find("hall4_deer_r_tuno_r").set表示可(false, false);
 		yield return new WaitForSeconds(0.3f);
 		SceneObject.Find("hall4_deer_r_tuno_r2").set表示可(false, false);
 		SceneObject.Find("hall4_deer_r_tuno_r").set表示可(true, false);
-		if (st10_右入力テキスト0 == 7) {
-			st10_右配列[st10_右入力テキスト0] = 2;
+		if (入力位置 == 7) {
+			st10_右配列[入力位置] = 2;
 			StartCoroutine(st10_右入力成功());
 		}else {
-			st10_右配列[st10_右入力テキスト0] = 2;
+			st10_右配列[入力位置] = 2;
 		}
 	}
 
@@ -612,17 +614,18 @@ public class StageTenController : MonoBehaviour
 		基礎.セリフ閉じる();
 		GameEnv.se再生("push");
 		st10_左入力テキスト0 = st10_左入力テキスト0 + 1;
+		int 入力位置 = st10_左入力テキスト0;
 		yield return new WaitForSeconds(0.1f);
 		SceneObject.Find("hall4_deer_l_tuno_l2").set表示可(true, false);
 		SceneObject.Find("hall4_deer_l_tuno_l").set表示可(false, false);
 		yield return new WaitForSeconds(0.3f);
 		SceneObject.Find("hall4_deer_l_tuno_l2").set表示可(false, false);
 		SceneObject.Find("hall4_deer_l_tuno_l").set表示可(true, false);
-		if (st10_左入力テキスト0 == 7) {
-			st10_左配列[st10_左入力テキスト0] = 1;
+		if (入力位置 == 7) {
+			st10_左配列[入力位置] = 1;
 			StartCoroutine(st10_左入力成功());
 		}else {
-			st10_左配列[st10_左入力テキスト0] = 1;
+			st10_左配列[入力位置] = 1;
 		}
 	}
 
@@ -630,17 +633,18 @@ public class StageTenController : MonoBehaviour
 		基礎.セリフ閉じる();
 		GameEnv.se再生("push");
 		st10_左入力テキスト0 = st10_左入力テキスト0 + 1;
+		int 入力位置 = st10_左入力テキスト0;
 		yield return new WaitForSeconds(0.1f);
 		SceneObject.Find("hall4_deer_l_tuno_r2").set表示可(true, false);
 		SceneObject.Find("hall4_deer_l_tuno_r").set表示可(false, false);
 		yield return new WaitForSeconds(0.3f);
 		SceneObject.Find("hall4_deer_l_tuno_r2").set表示可(false, false);
 		SceneObject.Find("hall4_deer_l_tuno_r").set表示可(true, false);
-		if (st10_左入力テキスト0 == 7) {
-			st10_左配列[st10_左入力テキスト0] = 2;
+		if (入力位置 == 7) {
+			st10_左配列[入力位置] = 2;
 			StartCoroutine(st10_左入力成功());
 		}else {
-			st10_左配列[st10_左入力テキスト0] = 2;
+			st10_左配列[入力位置] = 2;
 		}
 	}
 

@@ -482,10 +482,10 @@ public class StageTwoController : MonoBehaviour {
 	public IEnumerator onTapst2_btn1(SceneObject me){
 		GameEnv.se再生 ("goto");
 		基礎.セリフ閉じる ();
-		// The counter is raised before the 0.1s flash, but the value is stored after it. A second
-		// press during the flash can therefore raise the counter twice before either value is
-		// written.
+		// The counter is raised and its slot kept before the 0.1s flash, and the value is stored
+		// after it. A second press during the flash therefore writes the next slot.
 		st2入力テキスト0 = st2入力テキスト0 + 1;
+		int 入力位置 = st2入力テキスト0;
 		yield return new WaitForSeconds(0.1f);
 		SceneObject.Find ("st2半透明1").set表示可 (true);
 		yield return new WaitForSeconds(0.1f);
@@ -493,11 +493,11 @@ public class StageTwoController : MonoBehaviour {
 		
 		// The check starts only on the eighth press. Both branches store the same value; the only
 		// difference is that the eighth press also starts the check.
-		if (st2入力テキスト0 == 8) {
-			st2配列 [st2入力テキスト0] = 1;
+		if (入力位置 == 8) {
+			st2配列 [入力位置] = 1;
 			StartCoroutine(st2入力成功());
 		} else {
-			st2配列 [st2入力テキスト0] = 1;
+			st2配列 [入力位置] = 1;
 		}
 		
 	}
@@ -507,15 +507,16 @@ public class StageTwoController : MonoBehaviour {
 		GameEnv.se再生 ("goto");
 		基礎.セリフ閉じる ();
 		st2入力テキスト0 = st2入力テキスト0 + 1;
+		int 入力位置 = st2入力テキスト0;
 		yield return new WaitForSeconds(0.1f);
 		SceneObject.Find ("st2半透明2").set表示可 (true);
 		yield return new WaitForSeconds(0.1f);
 		SceneObject.Find ("st2半透明2").set表示可 (false);
-		if (st2入力テキスト0 == 8) {
-			st2配列 [st2入力テキスト0] = 2;
+		if (入力位置 == 8) {
+			st2配列 [入力位置] = 2;
 			StartCoroutine(st2入力成功());
 		} else {
-			st2配列 [st2入力テキスト0] = 2;
+			st2配列 [入力位置] = 2;
 		}
 		
 	}
@@ -525,15 +526,16 @@ public class StageTwoController : MonoBehaviour {
 		GameEnv.se再生 ("goto");
 		基礎.セリフ閉じる ();
 		st2入力テキスト0 = st2入力テキスト0 + 1;
+		int 入力位置 = st2入力テキスト0;
 		yield return new WaitForSeconds(0.1f);
 		SceneObject.Find ("st2半透明3").set表示可 (true);
 		yield return new WaitForSeconds(0.1f);
 		SceneObject.Find ("st2半透明3").set表示可 (false);
-		if (st2入力テキスト0 == 8) {
-			st2配列 [st2入力テキスト0] = 3;
+		if (入力位置 == 8) {
+			st2配列 [入力位置] = 3;
 			StartCoroutine(st2入力成功());
 		} else {
-			st2配列 [st2入力テキスト0] = 3;
+			st2配列 [入力位置] = 3;
 		}
 		
 	}
@@ -543,15 +545,16 @@ public class StageTwoController : MonoBehaviour {
 		GameEnv.se再生 ("goto");
 		基礎.セリフ閉じる ();
 		st2入力テキスト0 = st2入力テキスト0 + 1;
+		int 入力位置 = st2入力テキスト0;
 		yield return new WaitForSeconds(0.1f);
 		SceneObject.Find ("st2半透明4").set表示可 (true);
 		yield return new WaitForSeconds(0.1f);
 		SceneObject.Find ("st2半透明4").set表示可 (false);
-		if (st2入力テキスト0 == 8) {
-			st2配列 [st2入力テキスト0] = 4;
+		if (入力位置 == 8) {
+			st2配列 [入力位置] = 4;
 			StartCoroutine(st2入力成功());
 		} else {
-			st2配列 [st2入力テキスト0] = 4;
+			st2配列 [入力位置] = 4;
 		}
 		
 	}
@@ -561,15 +564,16 @@ public class StageTwoController : MonoBehaviour {
 		GameEnv.se再生 ("goto");
 		基礎.セリフ閉じる ();
 		st2入力テキスト0 = st2入力テキスト0 + 1;
+		int 入力位置 = st2入力テキスト0;
 		yield return new WaitForSeconds(0.1f);
 		SceneObject.Find ("st2半透明5").set表示可 (true);
 		yield return new WaitForSeconds(0.1f);
 		SceneObject.Find ("st2半透明5").set表示可 (false);
-		if (st2入力テキスト0 == 8) {
-			st2配列 [st2入力テキスト0] = 5;
+		if (入力位置 == 8) {
+			st2配列 [入力位置] = 5;
 			StartCoroutine(st2入力成功());
 		} else {
-			st2配列 [st2入力テキスト0] = 5;
+			st2配列 [入力位置] = 5;
 		}
 		
 	}

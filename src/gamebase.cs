@@ -30,6 +30,7 @@ public class gamebase : MonoBehaviour
 	private TextArea セリフテキスト;
 	public bool セリフ表示中;
 	private kyakuhonManager.脚本内容 実行中脚本;
+	private Coroutine 順次文字表示;
 
 
 	void Awake ()
@@ -233,7 +234,7 @@ public class gamebase : MonoBehaviour
 
 	IEnumerator クリア通知 (int シーン番号)
 	{
-		string url = @"https://server.example/escape/stage.php?os=#OS#&version=#バージョン#&aid=#aid#&u=#固有ID#";
+		string url = @"https://server.example/escape/stage.php?os=#OS#&version=#バージョン#&aid=#aid#&u=#固有ID#&stage=#ステージ#";
 		Dictionary<string, string> dic = new Dictionary<string, string> ();
 		dic.Add ("OS", "android");
 		dic.Add ("バージョン", "100");
@@ -383,7 +384,10 @@ public class gamebase : MonoBehaviour
 	{
 		セリフ表示中 = true;                 // セリフ表示中はほかのボタンが押せないようにする
 		SceneObject.Find ("セリフ").set表示可 (true);
-		StartCoroutine (セリフ表示順次文字表示 ());           // 順次文字表示を開始する
+		if (順次文字表示 != null) {
+			StopCoroutine (順次文字表示);                 // 前のセリフの順次文字表示を止める
+		}
+		順次文字表示 = StartCoroutine (セリフ表示順次文字表示 ());           // 順次文字表示を開始する
 
 		if (実行中脚本.セリフ場所 == -1) {                     // セリフが最終行なら「セリフ閉じるボタン」を表示
 			SceneObject.Find ("セリフ閉じるボタン").setアクティブ (true);

@@ -195,8 +195,8 @@ public class kyakuhonManager : MonoBehaviour {
             }
 
 
-            return string.Format(html, new object[] {
-
+            return string.Format("{0}", new object[] {
+                html
             });
         }
     }

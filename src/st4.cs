@@ -174,8 +174,8 @@ public void onTapst2まで_地下牢1_透明_落書き(SceneObject me)
 
 	/// <summary>
 	/// The key is removed before the waits, so the same tap cannot use it twice. The two closes,
-	/// one second apart, take down the lock close-up and then the door close-up before the stage
-	/// switches to bg1.
+	/// one second apart, take down the lock close-up and then the door close-up and reread the
+	/// open up-view count before the stage switches to bg1.
 	/// </summary>
 	public IEnumerator onTaphal1_door_lock_透明(SceneObject me)
 	{
@@ -188,9 +188,9 @@ public void onTapst2まで_地下牢1_透明_落書き(SceneObject me)
 
 			GameEnv.se再生 ("unlock");
 			yield return new WaitForSeconds (1f);
-			基礎.onTap閉じるボタン (null);
+			onTap閉じるかいぞう (null);
 			yield return new WaitForSeconds (1f);
-			基礎.onTap閉じるボタン (null);
+			onTap閉じるかいぞう (null);
 			yield return new WaitForSeconds (1.5f);
 
 			基礎.Views.set順序 (gameview順序);

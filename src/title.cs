@@ -69,10 +69,12 @@ public class title : MonoBehaviour {
         string url = "https://appcatalog.example/webview/ourapp/applist.php?os=#OS#&version=#バージョン#&aid=#aid#&u=#固有ID#";
         url = com.galreno.Util.replaceUrl(url, dic);
 		
-		// A new web view component is added on every tap, and the close button only hides the one
-		// most recently created.
-		自社広告webview = webviewのサイズ指定用.gameObject.AddComponent<com.galreno.WebviewWithEasyMargin>();
-		自社広告webview.init();
+		// The web view component is added on the first tap only; later taps show the same one, which
+		// the close button hides.
+		if (自社広告webview == null) {
+			自社広告webview = webviewのサイズ指定用.gameObject.AddComponent<com.galreno.WebviewWithEasyMargin>();
+			自社広告webview.init();
+		}
 		自社広告webview.setMarginByRectTransform(webviewのサイズ指定用, new Vector2(com.galreno.GameEnv.instance.実際の画面width,com.galreno.GameEnv.instance.実際の画面height), new Vector2(com.galreno.GameEnv.instance.実際の画面width, com.galreno.GameEnv.instance.実際の画面height));
         自社広告webview.LoadUrl(url);
 		自社広告webview.show();

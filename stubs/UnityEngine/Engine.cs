@@ -236,6 +236,11 @@ namespace UnityEngine
 			foreach (CoroutineState s in coroutines.Where (c => c.owner == owner).ToList ()) Finish (s);
 		}
 
+		internal static void StopCoroutine (Coroutine handle)
+		{
+			foreach (CoroutineState s in coroutines.Where (c => c.handle == handle).ToList ()) Finish (s);
+		}
+
 		static void Advance (CoroutineState s)
 		{
 			s.steppedFrame = frameCount;

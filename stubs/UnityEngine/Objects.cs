@@ -306,6 +306,11 @@ namespace UnityEngine
 			return Engine.StartCoroutine (this, routine);
 		}
 
+		public void StopCoroutine (Coroutine routine)
+		{
+			Engine.StopCoroutine (routine);
+		}
+
 		public void StopAllCoroutines ()
 		{
 			Engine.StopCoroutines (this);

@@ -75,6 +75,13 @@ public sealed class Game : IDisposable
 		return this;
 	}
 
+	/// <summary>Taps each object one frame after the other, as quick fingers do, then lets the game settle.</summary>
+	public Game TapQuickly (params string[] names)
+	{
+		foreach (string name in names) Assert.True (Engine.Tap (name), "nothing named " + name + " takes a tap");
+		return Settle ();
+	}
+
 	public bool Logged (string line)
 	{
 		return Log.Any (l => l.Contains (line));

@@ -5,7 +5,7 @@ using Xunit;
 
 // Job 5 for stages 1 to 5: each stage's solution, played with taps as its script checks it
 // (ANALYSIS 1.6), ends in クリアステージ N and the joint screen; a wrong entry on each code lock
-// is rejected and resets the entry, so the right code still works from a fresh count.
+// is rejected and resets the entry, so the right code, tapped quickly, still works from a fresh count.
 public class StageOneToFiveTests
 {
 	static string FirstItem ()
@@ -59,7 +59,7 @@ public class StageOneToFiveTests
 			Assert.Null (GameStat.get値 ("クリアステージ"));
 			Assert.False (Game.Obj ("st2_リセット背景").get表示可 ());
 
-			game.Tap ("st2_btn1", "st2_btn5", "st2_btn2", "st2_btn3", "st2_btn4", "st2_btn1", "st2_btn5", "st2_btn4").Wait (5);
+			game.TapQuickly ("st2_btn1", "st2_btn5", "st2_btn2", "st2_btn3", "st2_btn4", "st2_btn1", "st2_btn5", "st2_btn4").Wait (5);
 			AssertCleared ("2");
 		}
 	}
@@ -73,7 +73,7 @@ public class StageOneToFiveTests
 			Assert.False (Game.Showing ("sok1_st3_box_open"), "the box opened on 21121211");
 			Assert.False (Game.Obj ("st3_リセット背景").get表示可 ());
 
-			game.Tap ("st3_btn2", "st3_btn1", "st3_btn1", "st3_btn2", "st3_btn1", "st3_btn2", "st3_btn1", "st3_btn2").Wait (3);
+			game.TapQuickly ("st3_btn2", "st3_btn1", "st3_btn1", "st3_btn2", "st3_btn1", "st3_btn2", "st3_btn1", "st3_btn2").Wait (3);
 			Assert.True (Game.Showing ("sok1_st3_box_open"));
 
 			game.Tap ("sok1_st3_parts");
@@ -117,7 +117,7 @@ public class StageOneToFiveTests
 			Assert.False (Game.Obj ("lib1_exit_透明2").getアクティブ (), "the exit opened on 3213");
 			Assert.False (Game.Obj ("st5_リセット_背景").get表示可 ());
 
-			game.Tap ("book_tap3_透明", "book_tap2_透明", "book_tap1_透明", "book_tap4_透明").Wait (7);
+			game.TapQuickly ("book_tap3_透明", "book_tap2_透明", "book_tap1_透明", "book_tap4_透明").Wait (7);
 			Assert.True (Game.Obj ("lib1_exit_透明2").getアクティブ ());
 
 			game.Tap ("lib1_exit_透明2").Wait (1.5f);

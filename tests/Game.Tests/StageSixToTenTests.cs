@@ -5,7 +5,7 @@ using Xunit;
 
 // Stages 6 to 10: each stage's solution, as its script checks it, ends in クリアステージ N and the
 // joint screen (stage 10: the all-clear); a wrong entry on each code lock is not taken and the lock
-// starts afresh.
+// starts afresh, and the right code takes quick taps.
 public class StageSixToTenTests
 {
 	static string[] Times (int n, string name)
@@ -57,7 +57,7 @@ public class StageSixToTenTests
 			Assert.Null (Cleared ());
 			Assert.True (Game.Obj ("st7_lock_btn1").getアクティブ ());
 
-			game.Tap (Seq ("st7_lock_btn", 2, 5, 2, 4, 5, 3, 1, 4));
+			game.TapQuickly (Seq ("st7_lock_btn", 2, 5, 2, 4, 5, 3, 1, 4));
 
 			Assert.Equal ("7", Cleared ());
 			Assert.True (Game.Showing ("ジョイント待ちview"));
@@ -128,13 +128,13 @@ public class StageSixToTenTests
 			// Each deer: a wrong order resets its count, then the right order opens it.
 			game.Tap ("移動_hal2_hal4", "hal4_鹿右").Tap (Antlers ("右鹿", 1, 1, 1, 1, 1, 1, 1));
 			Assert.True (Game.Obj ("hall4_deer_r_eye").get表示可 ());
-			game.Tap (Antlers ("右鹿", 1, 2, 2, 1, 1, 2, 2));
+			game.TapQuickly (Antlers ("右鹿", 1, 2, 2, 1, 1, 2, 2));
 			Assert.False (Game.Obj ("hall4_deer_r_eye").get表示可 ());
 			Assert.False (Game.Obj ("hal4_sword").getアクティブ ());
 
 			game.Tap ("hal4_鹿左").Tap (Antlers ("左鹿", 2, 2, 2, 2, 2, 2, 2));
 			Assert.True (Game.Obj ("hall4_deer_l_eye").get表示可 ());
-			game.Tap (Antlers ("左鹿", 1, 2, 2, 2, 1, 1, 2));
+			game.TapQuickly (Antlers ("左鹿", 1, 2, 2, 2, 1, 1, 2));
 			Assert.False (Game.Obj ("hall4_deer_l_eye").get表示可 ());
 
 			game.Tap ("hal4_sword", "移動_hal4_hal3", "hal3_ドア_透明");
