@@ -33,14 +33,16 @@ public class FrameTests
 	}
 
 	[Fact]
-	public void An_animation_finish_runs_its_queued_action_at_the_end_of_a_clip_not_named_after_its_trigger ()
+	public void An_animation_finish_runs_its_queued_action_at_the_end_of_a_clip_not_named_after_its_trigger_and_keeps_one_it_queues_again ()
 	{
 		using (var game = new Game (withServer: false)) {
 			var door = new GameObject ("door");
 			var animator = door.AddComponent<Animator> ();
 			animator.clipOfTrigger ["open"] = "door_opening";
 			int runs = 0;
-			door.AddComponent<GameAnimatorBridge> ().playアニメーション (new Animation情報 ("open") { clip名 = "door_opening" }.setアニメアクション (() => runs++));
+			var bridge = door.AddComponent<GameAnimatorBridge> ();
+			Animation情報 Opening (System.Action a) => new Animation情報 ("open") { clip名 = "door_opening" }.setアニメアクション (a);
+			bridge.playアニメーション (Opening (() => { runs++; bridge.playアニメーション (Opening (() => runs++)); }));
 
 			var check = new AnimationStateCheck ();
 			check.OnStateEnter (animator, new AnimatorStateInfo (0), 0);
@@ -50,6 +52,12 @@ public class FrameTests
 			check.OnStateUpdate (animator, new AnimatorStateInfo (1), 0);
 			game.Settle ();
 			Assert.Equal (1, runs);
+
+			// The action played the door again while its own run went on: the second finish runs the new action.
+			check.OnStateEnter (animator, new AnimatorStateInfo (0), 0);
+			check.OnStateUpdate (animator, new AnimatorStateInfo (1), 0);
+			game.Settle ();
+			Assert.Equal (2, runs);
 		}
 	}
 

@@ -50,6 +50,8 @@ public class FrontTests
 			Assert.True (Game.Obj ("st4").getタップ可 ());
 			Assert.False (Game.Obj ("st5").getタップ可 ());
 			Assert.Equal (0.5f, Game.Obj ("st5").getアルファ ());
+			Game.Obj ("st6").setアクティブ (false);
+			Assert.False (Game.Obj ("st6").get表示可 (), "a locked stage, seen but not tappable, stayed on screen when turned off");
 
 			game.Tap ("戻る");
 			Assert.Equal (new[] { "title" }, Game.Loaded);

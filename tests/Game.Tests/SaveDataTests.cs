@@ -9,15 +9,17 @@ using Xunit;
 public class SaveDataTests
 {
 	[Fact]
-	public void A_value_set_with_set値_survives_save_and_a_fresh_load ()
+	public void A_value_set_with_set値_and_a_flag_set_with_a_positive_number_survive_save_and_a_fresh_load ()
 	{
 		using (var first = new Game (withServer: false)) {
 			new GameObject ("GameEnv").AddComponent<GameStat> ();
 			GameStat.set値 ("クリアステージ", "3");
+			GameStat.set状態 ("扉が開いた", 1);
 
 			using (new Game (withServer: false, prefs: first.Prefs)) {
 				new GameObject ("GameEnv").AddComponent<GameStat> ();
 				Assert.Equal ("3", GameStat.get値 ("クリアステージ"));
+				Assert.True (GameStat.get状態 ("扉が開いた"));
 			}
 		}
 	}

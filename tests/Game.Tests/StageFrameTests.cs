@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using com.galreno.adv;
 using UnityEngine;
 using Xunit;
@@ -56,6 +57,22 @@ public class StageFrameTests
 			// Stage 5 hides the arrow that would wrap; the handler behind it wraps to the order's end.
 			Object.FindObjectOfType<gamebase> ().onTap左ボタン (null);
 			Assert.True (Game.Showing ("lib2"));
+		}
+	}
+
+	[Fact]
+	public void A_new_set_of_panels_shows_its_first_panel_by_number ()
+	{
+		using (new Game (withServer: false)) {
+			var views = new GameObject ("部屋").AddComponent<GameViews> ();
+			var room = new GameObject ("部屋1");
+			room.transform.SetParent (views.transform);
+			room.GetComponent<RectTransform> ().anchoredPosition = new Vector2 (1000, 0);
+			GameView panel = room.AddComponent<GameView> ();
+			views.set順序 (new List<string> { "部屋1" });
+
+			views.show (0);
+			Assert.True (Scenes.Showing (panel));
 		}
 	}
 }

@@ -199,7 +199,7 @@ namespace com.galreno.ad {
 				if (m >= 0) {
 					this.マージンtop = m;
 				} else {
-					this.マージンbottom = m;
+					this.マージンbottom = -m;
 				}
 			}
 		}

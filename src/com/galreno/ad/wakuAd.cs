@@ -216,12 +216,12 @@ namespace com.galreno.ad
 		
 		public List<広告ASP> AspList;
 		
+		// One Random shared by every call, so slots drawn close together still draw independently.
+		static System.Random r = new System.Random();
+		
 		/// <summary>広告ASPを抽選する</summary>
 		public 広告ASP ASP抽選()
 		{
-			// Each call makes its own Random seeded from the clock, so calls very close together
-			// can draw the same value.
-			System.Random r = new System.Random();
 			int t = r.Next(0, 100);
 			
 			int レートの最小値 = 0;

@@ -82,7 +82,10 @@ namespace com.galreno.adv {
 				yield return 0;
 			}
 
-			this.infolist.Remove (info.name);
+			// An entry registered again under the same name while this ran is left for its own run.
+			if (this.infolist.ContainsKey (info.name) && this.infolist [info.name] == info) {
+				this.infolist.Remove (info.name);
+			}
 			info = null;
 		}
 

@@ -142,7 +142,7 @@ namespace com.galreno.adv {
 	
 
 	public static void set状態(string key , int b) {
-		set状態(key , b>0 ? false : true);
+		set状態(key , b>0 ? true : false);
 	}
 	
 	public static void set状態(string key,bool b) {

@@ -54,8 +54,10 @@ namespace com.galreno.adv {
 		}
 		
 		public void set順序(List<string> names){
-			// Keeps the caller's list object, so later changes to it change the order.
+			// Keeps the caller's list object, so later changes to it change the order. An index past
+			// the new list's end starts again at 0.
 			順番=names;
+			if(現在の順番>=順番.Count) 現在の順番=0;
 		}
 		public void showNext() {
 			if(順番.Count==0){
@@ -129,7 +131,7 @@ namespace com.galreno.adv {
 		
 		//順番指定の場合
 		public virtual void show(int num) {
-			if(num==現在の順番) return ;
+			if(num==現在の順番 && 表示中のview名!=string.Empty) return ;
 			if(num<0 || num>=順番.Count) {
 				Debug.Log("指定した番号が不正です num="+num);
 				return ;

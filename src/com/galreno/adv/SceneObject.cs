@@ -182,7 +182,7 @@ namespace com.galreno.adv
 		}
 		public void setアクティブ (bool b)
 		{			
-			if (getアクティブ () == b) {
+			if (get表示可 () == b && getタップ可 () == b) {
 				return;
 			}
 			set表示可 (b);
