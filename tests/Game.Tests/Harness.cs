@@ -68,10 +68,7 @@ public sealed class Game : IDisposable
 	/// <summary>Taps each object in turn, letting the game settle after each; fails when one takes no tap.</summary>
 	public Game Tap (params string[] names)
 	{
-		foreach (string name in names) {
-			Assert.True (Engine.Tap (name), "nothing named " + name + " takes a tap");
-			Settle ();
-		}
+		foreach (string name in names) TapQuickly (name);
 		return this;
 	}
 
