@@ -51,21 +51,21 @@ public class WebviewWithEasyMargin : MonoBehaviour
 	public void setMarginByRectTransform (RectTransform rt, Vector2 設定キャンバスサイズ, Vector2 実画面サイズ)
 	{
 
-		Vector3[] roo = new Vector3[4];
-		Vector3[] romm = new Vector3[4];
+		Vector3[] corners = new Vector3[4];
+		Vector3[] scaledCorners = new Vector3[4];
 		float ratio = 実画面サイズ.x / 設定キャンバスサイズ.x;
 
-		rt.GetWorldCorners (roo);
-		for (int i = 0; i < roo.Length; i++) {
-			romm [i] = roo [i] * ratio;
+		rt.GetWorldCorners (corners);
+		for (int i = 0; i < corners.Length; i++) {
+			scaledCorners [i] = corners [i] * ratio;
 		}
 		
-		int position_left = (int)romm [0].x;
-		int position_right = (int)実画面サイズ.x - (int)romm [2].x;
+		int position_left = (int)scaledCorners [0].x;
+		int position_right = (int)実画面サイズ.x - (int)scaledCorners [2].x;
 
-		int position_top = (int)実画面サイズ.y - (int)romm [2].y;
+		int position_top = (int)実画面サイズ.y - (int)scaledCorners [2].y;
 		
-		int position_bottom = (int)romm [0].y;
+		int position_bottom = (int)scaledCorners [0].y;
 		
 		
 		setMargin (position_left, position_top, position_right, position_bottom);

@@ -68,9 +68,9 @@ namespace com.galreno
 		public static void saveVarsToPlayerPrefsFromXmlLoader (XmlDocument x)
 		{
 			
-			XmlNodeList varitr = x.GetElementsByTagName ("conf");
-			for (var i = 0; i < varitr.Count; i++) {
-				XmlElement item = (XmlElement)varitr.Item (i);
+			XmlNodeList confNodeList = x.GetElementsByTagName ("conf");
+			for (var i = 0; i < confNodeList.Count; i++) {
+				XmlElement item = (XmlElement)confNodeList.Item (i);
 				var name = item.GetAttribute ("name");
 				var val = item.GetAttribute ("value");
 				PlayerPrefs.SetString (name, val);

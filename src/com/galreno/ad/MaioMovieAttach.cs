@@ -34,9 +34,6 @@ namespace com.galreno.ad {
 		/// </summary>
 		private static System.Action onstart,onerror;
 		private static System.Action<bool> onfinish;
-		private static Maio.FailedEventHandler hp;
-		private static Maio.StartAdEventHandler hq;
-		private static Maio.FinishedAdEventHandler hr;
 
 		public void build(){
 			if (MaioSetuped == true) {

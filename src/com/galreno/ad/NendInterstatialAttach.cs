@@ -34,7 +34,7 @@ namespace com.galreno.ad {
 			// コンポーネントの作成.
 			GameObject go = new GameObject();
 			go.name = "NendAdInterstitial";
-			var AdInter = go.AddComponent<NendAdInterstitial> ();
+			go.AddComponent<NendAdInterstitial> ();
 			// Loading is deferred to a coroutine so it runs after the component just added has had
 			// a frame to start.
 			StartCoroutine (this.SetupInterstitial ());

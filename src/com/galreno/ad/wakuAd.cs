@@ -270,9 +270,9 @@ namespace com.galreno.ad
                 枠情報 t = new 枠情報();
                 t.枠名 = wakuNode.GetAttribute("name");
                 t.アンカー = wakuNode.GetAttribute("anchor");
-                string mmm = wakuNode.GetAttribute("margin") ?? string.Empty;
-                mmm = mmm == string.Empty ? "0" : mmm;
-                t.マージン = int.Parse(mmm);
+                string margin = wakuNode.GetAttribute("margin") ?? string.Empty;
+                margin = margin == string.Empty ? "0" : margin;
+                t.マージン = int.Parse(margin);
                 t.広告タイプ = wakuNode.GetAttribute("type");
                 t.AspList = new List<広告ASP>();
 
@@ -369,31 +369,31 @@ namespace com.galreno.ad
 				return null;
 			}
 			
-			IBannerAttach cc;
+			IBannerAttach banner;
 			//ASPの種類に応じて、広告オブジェクトを生成
 			if (a.ASP名 == "imobile")
 			{
-				cc = 割当GO.AddComponent<ImobileBannerAttach>();
+				banner = 割当GO.AddComponent<ImobileBannerAttach>();
 			}
 			else if (a.ASP名 == "nend")
 			{
-				cc = 割当GO.AddComponent<NendBannerAttach>();
+				banner = 割当GO.AddComponent<NendBannerAttach>();
 			}
 			else if (a.ASP名 == "zucks")
 			{
-				cc = 割当GO.AddComponent<ZucksBannerAttach>();
+				banner = 割当GO.AddComponent<ZucksBannerAttach>();
 			}
 			else if (a.ASP名 == "googleads")
 			{
-				cc = 割当GO.AddComponent<GoogleAdsBannerAttach>();
+				banner = 割当GO.AddComponent<GoogleAdsBannerAttach>();
 			}
 			else
 			{
-				cc = 割当GO.AddComponent<WebBannerAttach>();
+				banner = 割当GO.AddComponent<WebBannerAttach>();
 			}
 			
 			//生成に失敗したら処理をしない
-			if (cc == null)
+			if (banner == null)
 			{
 				return null;
 			}
@@ -403,14 +403,14 @@ namespace com.galreno.ad
 			割当GO.name = a.ASP名 + "[" + w.広告タイプ + "](" + w.枠名 + ")";
 			// Type and anchor must be set before the parameters and build, because build reads all
 			// of them.
-			cc.settype(w.広告タイプ);
-			cc.setposition(w.アンカー);
+			banner.settype(w.広告タイプ);
+			banner.setposition(w.アンカー);
 			foreach (広告ASPパラメータ p in a.パラメータリスト)
 			{
-				cc.setparam(p.パラメーター名, p.値);
+				banner.setparam(p.パラメーター名, p.値);
 			}
-			cc.build();
-			return cc;
+			banner.build();
+			return banner;
 		}
 	}
 	
@@ -960,17 +960,16 @@ namespace com.galreno.ad
 			nend = this.gameObject.AddComponent<NendUnityPlugin.AD.GalrenoNendAdBanner>();
 			
 			float w = 0f;
-			float h = 0f;
 			float dp = GameEnv.get画面密度();
 			w = GameEnv.instance.実際の画面width / dp;
 			
 			// The screen width in density units divided by 640 gives a scale from 640-wide layout
 			// units. For example, a 1080 px screen at density 3 gives 360 / 640 = 0.5625, so a
 			// margin of 100 becomes 56.25.
-			float px = w / 640.0f;
+			float scale = w / 640.0f;
 			
-			float tp = マージンtop * px;
-			float bp = マージンbottom * px;
+			float tp = マージンtop * scale;
+			float bp = マージンbottom * scale;
 			
 			nend.setAccountAndroid(plist["apikey"], plist["spotid"]);
 			nend.setautomaticDisplay(false);
