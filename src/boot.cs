@@ -78,7 +78,7 @@ public class boot : MonoBehaviour
 	}
 	IEnumerator インストール通知 ()
 	{
-		string url = "https://server.example/escape/i.php?os=#OS#&version=#バージョン#&aid=#aid#&u=#固有ID#";
+		string url = "https://server.example/escape/" + アクセス解析PHP;
 		Dictionary<string, string> dic = new Dictionary<string, string> ();
 		dic.Add ("OS", "android");
 		dic.Add ("バージョン", "100");

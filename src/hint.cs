@@ -12,9 +12,6 @@ using UnityEngine;
 /// </summary>
 public class hint : MonoBehaviour {
 
-    /// <summary>
-    /// This constant is not used; setup builds its own full URL with the same placeholders.
-    /// </summary>
     public const string ヒントPHP = "h.php?os=#OS#&version=#バージョン#&aid=#aid#";
 
 
@@ -61,7 +58,7 @@ public class hint : MonoBehaviour {
 
     IEnumerator setup() {
 
-        string hintphp = "https://hints.example/koshiro/h.php?os=#OS#&version=#バージョン#&aid=#aid#";
+        string hintphp = "https://hints.example/koshiro/" + ヒントPHP;
         Dictionary<string, string> replace = new Dictionary<string, string>();
         replace.Add("OS", "android");
         replace.Add("バージョン", "100");

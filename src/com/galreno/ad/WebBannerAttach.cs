@@ -50,7 +50,7 @@ namespace com.galreno.ad {
 		public void settype(string s){
 			// An unsupported size leaves 広告タイプ unchanged; build then returns early and never loads
 			// a URL.
-			if (s != "banner320x50" && s != "banner300x250") {
+			if (s != BannerAttach.ADTYPE_320x50 && s != BannerAttach.ADTYPE_300x250) {
 				Debug.Log ("WEB 不正なサイズ指定");
 				return;
 			}
@@ -90,10 +90,10 @@ namespace com.galreno.ad {
 			int adNetHeight = 0;
 			// Sizes are in 640-wide reference pixels, twice the ad's nominal size, so a 320x50
 			// banner spans the full reference width.
-			if (this.広告タイプ == "banner320x50") {
+			if (this.広告タイプ == BannerAttach.ADTYPE_320x50) {
 				adNetWidth = 640;
 				adNetHeight = 100;
-			} else if (this.広告タイプ == "banner300x250") {
+			} else if (this.広告タイプ == BannerAttach.ADTYPE_300x250) {
 				adNetWidth = 600;
 				adNetHeight = 500;
 			} else {
@@ -119,10 +119,10 @@ namespace com.galreno.ad {
 			{
 				// For top and bottom the banner height is truncated before subtracting. On a
 				// 1920-high screen the 168.75 banner gives a margin of 1920 - 168 = 1752.
-				if ( this.アンカー == "top") {
+				if ( this.アンカー == BannerAttach.TOP) {
 					gameScreenMarginTop = 0;
 					gameScreenMarginBottom = gameScreenHeight - (int)adNetSizeHeight_atScreen;
-				} else if ( this.アンカー == "bottom") {
+				} else if ( this.アンカー == BannerAttach.BOTTOM) {
 					gameScreenMarginTop = gameScreenHeight - (int)adNetSizeHeight_atScreen;
 					gameScreenMarginBottom = 0;
 				} else {
@@ -156,7 +156,7 @@ namespace com.galreno.ad {
 			}
 			// Util.replaceUrl fills in the #OS#, #バージョン#, #aid# and #param# placeholders from the
 			// dictionary keys below, so the names must match exactly.
-			this.url = "https://ads.example/app/webview/banner.php?os=#OS#&version=#バージョン#&aid=#aid#&param=#param#";
+			this.url = "https://ads.example/app/" + 広告バナーPHP;
 
 			Dictionary<string,string> keyAndValue = new Dictionary<string, string>(){
 				{"OS","android"},
@@ -191,9 +191,9 @@ namespace com.galreno.ad {
 
 			this.マージンtop = 0;
 			this.マージンbottom = 0;
-			if ( this.アンカー == "top") {
+			if ( this.アンカー == BannerAttach.TOP) {
 				this.マージンtop = m;
-			} else if ( this.アンカー == "bottom") {
+			} else if ( this.アンカー == BannerAttach.BOTTOM) {
 				this.マージンbottom = m;
 			} else {
 				if (m >= 0) {
@@ -227,10 +227,10 @@ namespace com.galreno.ad {
 			//広告サイズ
 			int adNetWidth = 0;
 			int adNetHeight = 0;
-			if (this.広告タイプ == "banner320x50") {
+			if (this.広告タイプ == BannerAttach.ADTYPE_320x50) {
 				adNetWidth = 640;
 				adNetHeight = 100;
-			} else if (this.広告タイプ == "banner300x250") {
+			} else if (this.広告タイプ == BannerAttach.ADTYPE_300x250) {
 				adNetWidth = 600;
 				adNetHeight = 500;
 			} else {
@@ -261,10 +261,10 @@ namespace com.galreno.ad {
 			s += "マージンbottomネイティブ=" + marginBottom + "\n";
 			
 			{
-				if ( this.アンカー == "top") {
+				if ( this.アンカー == BannerAttach.TOP) {
 					gameScreenMarginTop = marginTop;
 					gameScreenMarginBottom = gameScreenHeight - (int)adNetSizeHeight_atScreen - marginTop;
-				} else if ( this.アンカー == "bottom") {
+				} else if ( this.アンカー == BannerAttach.BOTTOM) {
 					gameScreenMarginTop = gameScreenHeight - (int)adNetSizeHeight_atScreen-marginBottom;
 					gameScreenMarginBottom = marginBottom;
 				} else {
@@ -295,7 +295,7 @@ namespace com.galreno.ad {
 					1 //画面密度
 				);
 			}
-			this.url = "https://ads.example/app/webview/banner.php?os=#OS#&version=#バージョン#&aid=#aid#&param=#param#";
+			this.url = "https://ads.example/app/" + 広告バナーPHP;
 
 			Dictionary<string,string> keyAndValue = new Dictionary<string, string>(){
 				{"OS","android"},

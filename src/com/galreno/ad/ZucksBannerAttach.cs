@@ -36,12 +36,12 @@ namespace com.galreno.ad {
 			Debug.Log (this.ToString());
 		}
 		public override string ToString (){
-			string wp = string.Empty;
+			string s = string.Empty;
 			foreach (KeyValuePair<string, string> kvp in this.plist) 
 			{
-				wp += kvp.Key + "=" + kvp.Value + "/" ;
+				s += kvp.Key + "=" + kvp.Value + "/" ;
 			}
-			return wp;
+			return s;
 		}
 
 		public void setparam(string k,string v){
@@ -54,7 +54,7 @@ namespace com.galreno.ad {
 			this.アンカー = a;
 		}
 		public void settype(string s){
-			if (s != "banner320x50" && s != "banner300x250") {
+			if (s != BannerAttach.ADTYPE_320x50 && s != BannerAttach.ADTYPE_300x250) {
 				Debug.Log ("IMOBILE 不正なサイズ指定");
 				return;
 			}
@@ -75,9 +75,9 @@ namespace com.galreno.ad {
 			this.banner.sizeAdjust = true;
 			this.banner.x = PositionX.Center;
 			PositionY py;
-			if ( this.アンカー == "top") {
+			if ( this.アンカー == BannerAttach.TOP) {
 				py = PositionY.Top;
-			} else if ( this.アンカー == "bottom") {
+			} else if ( this.アンカー == BannerAttach.BOTTOM) {
 				py = PositionY.Bottom;
 			} else {
 				py = PositionY.Middle;
@@ -86,10 +86,10 @@ namespace com.galreno.ad {
 
 			AdSizeType sizeType;
 			// 広告高さ is the nominal ad height (50 or 250), not the scaled on-screen height.
-			if (this.広告タイプ == "banner320x50") {
+			if (this.広告タイプ == BannerAttach.ADTYPE_320x50) {
 				sizeType = AdSizeType.Banner;
 				this.広告高さ = 50;
-			} else if (this.広告タイプ == "banner300x250") {
+			} else if (this.広告タイプ == BannerAttach.ADTYPE_300x250) {
 				sizeType = AdSizeType.MediumRectangle;
 				this.広告高さ = 250;
 			} else {
