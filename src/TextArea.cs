@@ -36,10 +36,10 @@ public class TextArea : MonoBehaviour {
 		if(tgo == null){
 			return ret;
 		}
-		TextArea box = tgo.GetComponent<TextArea>();
-		if(box == null){
+		TextArea area = tgo.GetComponent<TextArea>();
+		if(area == null){
 			return ret;
 		}
-		return box;
+		return area;
 	}
 }

@@ -138,8 +138,7 @@ public class gamebase : MonoBehaviour
 		SceneObject.Find ("右ボタン").setアクティブ (true);
 		SceneObject.Find ("左ボタン").setアクティブ (true);
 		GameEnv.se再生 ("cancel");
-		bool b = UpViews.表示中か;
-		if (b) {
+		if (UpViews.表示中か) {
 			UpViews.hide ();
 		}
 		SceneObject.Find ("セリフ").setアクティブ (false);
@@ -363,7 +362,6 @@ public class gamebase : MonoBehaviour
 	IEnumerator セリフ表示順次文字表示 ()
 	{
 		string セリフ = 実行中脚本.getセリフ ();
-		int 文字数 = セリフ.Length;
 		for (int i = 0;i < セリフ.Length; i++) {
 			if ((i * 3) >= セリフ.Length) {
 				セリフテキスト.settext (セリフ);

@@ -469,8 +469,8 @@ public class gamefront : MonoBehaviour {
         GameEnv.se再生("ok");
 
         // Falls back to a fixed page when no review URL is stored.
-        string id = PlayerPrefs.GetString("レビューURL", "http://google.co.jp");
-        Application.OpenURL(id);
+        string url = PlayerPrefs.GetString("レビューURL", "http://google.co.jp");
+        Application.OpenURL(url);
     }
 
 }

@@ -195,9 +195,7 @@ public class kyakuhonManager : MonoBehaviour {
             }
 
 
-            return string.Format("{0}", new object[] {
-                html
-            });
+            return html;
         }
     }
 

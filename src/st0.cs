@@ -21,10 +21,8 @@ public class st0 : MonoBehaviour {
 
 		選択中のST0入力1 = 1;
 
-		List<string> 並び;
-		並び = new List<string> ();
-		並び.Add ("bg1");
-		gameview順序 = 並び;
+		gameview順序 = new List<string> ();
+		gameview順序.Add ("bg1");
 	}
 
 

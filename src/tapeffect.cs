@@ -27,7 +27,6 @@ public class tapeffect : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
         if(Input.GetMouseButtonDown(0)){
-            Vector3 t = new Vector3(Input.mousePosition.x, Input.mousePosition.y, -1);
             // Input.mousePosition has z = 0, so adding the camera's forward vector pushes the
             // point about one unit in front of the canvas camera before converting it to world
             // space.

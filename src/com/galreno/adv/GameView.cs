@@ -19,7 +19,7 @@ namespace com.galreno.adv {
 			
 			
 			myRectTransform = this.gameObject.GetComponent<RectTransform>();
-			firstpos = (Vector3)myRectTransform.anchoredPosition;
+			firstpos = myRectTransform.anchoredPosition;
 			
 			// Registers under the GameObject name. With 管理Views名 empty it uses the parent
 			// GameViews. GameObject.Find only sees active objects, so a named GameViews must be
@@ -44,7 +44,7 @@ namespace com.galreno.adv {
 			myRectTransform.anchoredPosition = (new Vector3(0 ,0 ,myRectTransform.position.z));
 		}
 		public void hide() {
-			myRectTransform.anchoredPosition = (Vector3)firstpos;
+			myRectTransform.anchoredPosition = firstpos;
 		}
 		
 		

@@ -177,17 +177,17 @@ namespace com.galreno.adv {
 		/// Returns null when no active object has that name or the object lacks a GameViews.
 		/// </summary>
 		public static GameViews Find(string objname) {
-			GameViews gg=null;
-			GameObject ggg=GameObject.Find(objname);
-			if(ggg==null){
-				return gg;
+			GameViews ret=null;
+			GameObject go=GameObject.Find(objname);
+			if(go==null){
+				return ret;
 			}
-			var gggg=ggg.GetComponent<GameViews>();
-			if(gggg==null)  {
-				return gg;
+			var found=go.GetComponent<GameViews>();
+			if(found==null)  {
+				return ret;
 			}
 			
-			return gggg;
+			return found;
 		}
 		
 		

@@ -87,16 +87,16 @@ namespace com.galreno.adv {
 		
 		public static new GameViewsForFront Find(string objname) {
 			
-			GameObject ggg=GameObject.Find(objname);
-			if(ggg==null){
+			GameObject go=GameObject.Find(objname);
+			if(go==null){
 				return null;
 			}
-			var gggg=ggg.GetComponent<GameViewsForFront>();
-			if(gggg==null)  {
+			var found=go.GetComponent<GameViewsForFront>();
+			if(found==null)  {
 				return null;
 			}
 			
-			return gggg;
+			return found;
 		}
 	}
 }
