@@ -1,4 +1,3 @@
-using nadv = com.galreno.adv;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;

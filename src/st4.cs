@@ -102,7 +102,7 @@ public class st4 : MonoBehaviour {
 		基礎.フッターヘッダー表示();
 		基礎.セリフセット ("st4開始");
 		StartCoroutine(基礎.クリア状態通知 ("4"));
-		基礎.Views.onShow = new System.Action<string> (背景変更セットアップ);
+		基礎.Views.onShow = 背景変更セットアップ;
 
 		// Keep the close button's existing handler before replacing it. The wrapper below calls it
 		// first, so these two lines must stay in this order.
