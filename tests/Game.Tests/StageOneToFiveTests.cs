@@ -3,9 +3,9 @@ using com.galreno.adv.ui;
 using UnityEngine;
 using Xunit;
 
-// Job 5 for stages 1 to 5: each stage's solution, played with taps as its script checks it
-// (ANALYSIS 1.6), ends in クリアステージ N and the joint screen; a wrong entry on each code lock
-// is rejected and resets the entry, so the right code, tapped quickly, still works from a fresh count.
+// Stages 1 to 5: each stage's solution, played with taps as its script checks it, ends in
+// クリアステージ N and the joint screen; a wrong entry on each code lock is rejected and resets the
+// entry, so the right code, tapped quickly, still works from a fresh count.
 public class StageOneToFiveTests
 {
 	static string FirstItem ()
