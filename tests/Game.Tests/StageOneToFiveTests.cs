@@ -13,7 +13,7 @@ public class StageOneToFiveTests
 		return ItemBox.Find ("アイテムボックス").boxCells[0].アイテム名;
 	}
 
-	static void AssertCleared (string stage)
+	internal static void AssertCleared (string stage)
 	{
 		Assert.Equal (stage, GameStat.get値 ("クリアステージ"));
 		Assert.True (Game.Showing ("ジョイント待ちview"));

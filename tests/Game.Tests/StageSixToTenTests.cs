@@ -42,8 +42,7 @@ public class StageSixToTenTests
 			Assert.False (Game.Obj ("st6_lock_3").get表示可 ());
 			game.Tap (Times (7, "hal2_door_btnL")).Tap (Times (6, "hal2_door_btnR"));
 
-			Assert.Equal ("6", Cleared ());
-			Assert.True (Game.Showing ("ジョイント待ちview"));
+			StageOneToFiveTests.AssertCleared ("6");
 		}
 	}
 
@@ -59,8 +58,7 @@ public class StageSixToTenTests
 
 			game.TapQuickly (Seq ("st7_lock_btn", 2, 5, 2, 4, 5, 3, 1, 4));
 
-			Assert.Equal ("7", Cleared ());
-			Assert.True (Game.Showing ("ジョイント待ちview"));
+			StageOneToFiveTests.AssertCleared ("7");
 		}
 	}
 
@@ -76,8 +74,7 @@ public class StageSixToTenTests
 			game.Tap (Times (9, "btn透明3"));
 
 			Assert.Equal ("2", Game.Text ("ST8_2入力テキスト3"));
-			Assert.Equal ("8", Cleared ());
-			Assert.True (Game.Showing ("ジョイント待ちview"));
+			StageOneToFiveTests.AssertCleared ("8");
 		}
 	}
 
@@ -112,8 +109,7 @@ public class StageSixToTenTests
 			Assert.Null (Cleared ());
 			game.Tap ("タップ");
 
-			Assert.Equal ("9", Cleared ());
-			Assert.True (Game.Showing ("ジョイント待ちview"));
+			StageOneToFiveTests.AssertCleared ("9");
 		}
 	}
 
